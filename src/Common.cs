@@ -1,0 +1,6 @@
+public static class Common
+{
+
+    public static int nLanguage = LangugeType.nChinese;
+
+}

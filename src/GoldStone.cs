@@ -1,0 +1,26 @@
+using UnityEngine;
+
+/// <summary>
+/// 金币石头类
+/// </summary>
+public class GoldStone : PropBase
+{ 
+    public override void InitPorpInfo(PropData data, int srack, float fOffsetY)
+    {
+        // Lane 0 goes to the left edge at x = 285, and any other lane goes to the right edge and
+        // is mirrored.
+        base.InitPorpInfo(data, srack, fOffsetY);
+
+        m_PropId = data.propId;
+        m_data = data;
+        if (srack == 0)
+        {
+            transform.localPosition = new Vector3(-285f, fOffsetY);
+        }
+        else
+        {
+            transform.localPosition = new Vector3(285f, fOffsetY);
+            transform.localScale = new Vector3(-1f, 1f, 1f);
+        }
+    }
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Marker subclass of IView with no added behaviour.
+/// </summary>
+public class IViewUI : IView {
+	
+}

@@ -1,0 +1,5 @@
+public class RoleMode
+{
+    public int nRoleId;         //角色ID
+    public int nLevel;          //等级
+}

@@ -1,0 +1,13 @@
+using UnityEngine;
+
+/// <summary>
+/// 护盾
+/// </summary>
+public class ShieldProp : PropBase
+{  
+    // Use this for initialization
+    void Start()
+    {
+
+    }
+}

@@ -1,0 +1,18 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class StoneGiantGestures : GesturesBase
+{
+	public StoneGiantGestures()
+	{
+	}
+
+	private void Awake()
+	{
+		this.m_icon = base.transform.GetChild(1).GetComponent<Image>();
+	}
+
+	private void Update()
+	{
+	}
+}
