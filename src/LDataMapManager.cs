@@ -12,13 +12,42 @@ public struct NameData
 
 	public string Wlastname;
 
-	public NameData(int nameID, string Mfirstname, string Mlastname, string Wfirstname, string Wlastname)
+	public NameData(int Key, string Family, string Boy, string BoyFemale, string GirlFemale)
 	{
-		this.nameID = nameID;
-		this.Mfirstname = Mfirstname;
-		this.Mlastname = Mlastname;
-		this.Wfirstname = Wfirstname;
-		this.Wlastname = Wlastname;
+		this.nameID = Key;
+		this.Mfirstname = Family;
+		this.Mlastname = Boy;
+		this.Wfirstname = BoyFemale;
+		this.Wlastname = GirlFemale;
+	}
+}
+
+/// <summary>
+/// 地图表格结构体: the _di/_zhong/_qian sprites are the back, middle and front layers.
+/// </summary>
+public struct MapData
+{
+	public int id;
+	public string showPropIds;
+	public string propPossibility;
+	public string background;
+	public string middle;
+	public string front;
+	public string adorn1;
+	public string adorn2;
+	public string backgroundMusic;
+
+	public MapData(int id, string showPropIds, string propPossibility, string background, string middle, string front, string adorn1, string adorn2, string backgroundMusic)
+	{
+		this.id = id;
+		this.showPropIds = showPropIds;
+		this.propPossibility = propPossibility;
+		this.background = background;
+		this.middle = middle;
+		this.front = front;
+		this.adorn1 = adorn1;
+		this.adorn2 = adorn2;
+		this.backgroundMusic = backgroundMusic;
 	}
 }
 internal class LDataMapManager

@@ -54,7 +54,7 @@ public class SoundManager : MonoBehaviour
     {
         return true;
     }
-    public void PlayBacksound(string name,bool canPlay)
+    public void PlayBacksound(string name,bool canPlay = true)
     {
         backSoundName = name;
         if(m_bIsCanPlayBackground == false)
@@ -144,7 +144,7 @@ public class SoundManager : MonoBehaviour
             AudioSource.PlayClipAtPoint(clip, Vector3.zero);
         }
     }
-    public void PlayNewSound(string name, bool isLoop)
+    public void PlayNewSound(string name, bool isLoop = false)
     {
         if (!CanPlaySoundEffect())
         {

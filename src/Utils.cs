@@ -152,9 +152,9 @@ public static class Utils
         {
             return string.Empty;
         }
-        // Name rows are expected to be keyed 0 to Count-1.
+        // Name rows are keyed 1 to Count.
         int nMaxCount = LDataNameManager.Instance.baseDataList.Count;
-        int randomIndex = GetRandom(0, nMaxCount);
+        int randomIndex = GetRandom(1, nMaxCount + 1);
         int randomSex = GetRandom(0, 2);
         var config =  LDataNameManager.Instance.GetDataByKey(randomIndex.ToString());
         string strName = string.Empty;
