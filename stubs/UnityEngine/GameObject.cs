@@ -77,6 +77,7 @@ namespace UnityEngine
             {
                 // A RectTransform takes the place of the plain Transform, as on a UI object.
                 RectTransform rect = new RectTransform();
+                rect.m_gameObject = this;
                 rect.CopyFrom(m_transform);
                 m_components[0] = rect;
                 m_transform = rect;
