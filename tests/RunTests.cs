@@ -1,0 +1,103 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class RunTests
+{
+    [Fact]
+    public void ARunScrollsBringsTheMapsPropsAndEndsOnAHazard()
+    {
+        using GameHarness game = new GameHarness(1);
+        game.Hold(0);
+        game.LaunchToMenu();
+        RunHelpers.StartRun(game);
+        Transform front = GameMgr.mapMgr.m_moveFront.transform;
+        float startY = front.localPosition.y;
+        game.Wait(1f);
+        Assert.InRange(front.localPosition.y - startY, 190f, 220f);
+
+        RunHelpers.SteerTo(game, 600f);
+        Assert.Equal(319.2f, RunHelpers.RoleX, 1);
+        RunHelpers.SteerTo(game, -600f);
+        Assert.Equal(-319.2f, RunHelpers.RoleX, 1);
+        RunHelpers.SteerTo(game, 0f);
+
+        Assert.True(RunHelpers.Meet(game, d => d.propId == PropType.nGold, () => GameMgr.gameMgr.m_nCollectGold > 0));
+        Assert.Equal(1, GameMgr.gameMgr.m_nCollectGold);
+        Assert.Equal("1", GameHarness.Text("Battle", "gold"));
+        int[] allowed = { 1, 2, 11, 12, 13, 14, 15, 20 };
+        Assert.All(RunHelpers.Props(d => true), p => Assert.Contains(p.GetPropData().propId, allowed));
+
+        Assert.False(GameMgr.gameMgr.m_bIsGameOver);
+        Assert.True(RunHelpers.Meet(game, RunHelpers.IsHazard, () => GameHarness.Shown("Revive")));
+        Assert.True(GameMgr.gameMgr.m_bIsGameOver);
+    }
+
+    [Fact]
+    public void AShieldTakesOneHit()
+    {
+        using GameHarness game = new GameHarness(1);
+        game.Hold(0);
+        game.LaunchToMenu();
+        RunHelpers.StartRun(game);
+        Assert.True(RunHelpers.Meet(game, d => d.propId == PropType.nShield, () => GameMgr.roleMgr.IsShield));
+        Assert.True(RunHelpers.Meet(game, RunHelpers.IsHazard, () => !GameMgr.roleMgr.IsShield));
+        game.Wait(0.5f);
+        Assert.False(GameMgr.gameMgr.m_bIsGameOver);
+        Assert.False(GameHarness.Shown("Revive"));
+    }
+
+    [Fact]
+    public void ThreeEnergySpheresAndASwipeStartASprintThatPassesHazards()
+    {
+        using GameHarness game = new GameHarness(8);
+        game.Hold(0);
+        game.LaunchToMenu();
+        RunHelpers.StartRun(game);
+        for (int i = 1; i <= 3; i++)
+        {
+            int count = i;
+            Assert.True(RunHelpers.Meet(game, d => d.propId == PropType.nEnergySphere, () => GameMgr.gameMgr.m_nCollectEnergySphereCount == count));
+        }
+        Assert.True(GameHarness.Find("Battle", "energys/energy3/light").activeSelf);
+
+        game.Run("press 540 900");
+        game.Wait(0.1f);
+        game.Run("move 540 840");
+        game.Wait(0.1f);
+        game.Run("release");
+        Assert.True(GameMgr.roleMgr.IsSprint);
+        Assert.Equal(0, GameMgr.gameMgr.m_nCollectEnergySphereCount);
+        Assert.False(GameHarness.Find("Battle", "energys/energy1/light").activeSelf);
+
+        Assert.True(RunHelpers.Meet(game, RunHelpers.IsHazard, () => RunHelpers.Props(RunHelpers.IsHazard).Any(p => !p.GetComponent<BoxCollider2D>().enabled), 3f));
+        Assert.False(GameMgr.gameMgr.m_bIsGameOver);
+        Assert.True(game.WaitFor(() => !GameMgr.roleMgr.IsSprint, 10f));
+        Assert.False(GameMgr.gameMgr.m_bIsGameOver);
+    }
+
+    [Fact]
+    public void TheDoorLeadsToTheGoldMapForItsTimeAndBack()
+    {
+        using GameHarness game = new GameHarness(1);
+        game.Hold(0);
+        game.LaunchToMenu();
+        RunHelpers.StartRun(game);
+        Assert.Equal(1, GameMgr.gameMgr.m_nCurMapId);
+        Assert.True(RunHelpers.Meet(game, d => d.propId == PropType.nDoor, () => GameMgr.gameMgr.m_nCurMapId == 6));
+        int entered = GameMgr.gameMgr.m_nCurGameDuration;
+        game.Wait(1f);
+        Assert.False(GameMgr.gameMgr.m_bIsGamePause);
+        Assert.Null(GameObject.Find("Canvas/ui/WhiteScreen(Clone)"));
+        Assert.Equal("scene_jinbi_qian", GameMgr.mapMgr.m_moveFront.transform.GetChild(0).GetComponent<UnityEngine.UI.Image>().overrideSprite.name);
+        game.Wait(5f);
+        Assert.NotEmpty(RunHelpers.Props(d => true));
+        Assert.All(RunHelpers.Props(d => true), p => Assert.Contains(p.GetPropData().propId, new[] { 13, 14, 15 }));
+
+        Assert.True(game.WaitFor(() => GameMgr.gameMgr.m_nCurMapId == 1, 15f));
+        Assert.InRange(GameMgr.gameMgr.m_nCurGameDuration, entered + 14, entered + 15);
+        game.Wait(1f);
+        Assert.Equal("scene_yanshi_qian", GameMgr.mapMgr.m_moveFront.transform.GetChild(0).GetComponent<UnityEngine.UI.Image>().overrideSprite.name);
+        Assert.False(GameMgr.gameMgr.m_bIsBossAppear);
+    }
+}
