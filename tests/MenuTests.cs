@@ -3,7 +3,7 @@ using Xunit;
 
 public class MenuTests
 {
-    private static void Drag(GameHarness game, float fromX, float toX)
+    public static void Drag(GameHarness game, float fromX, float toX)
     {
         game.Run("press " + fromX + " 900");
         game.Wait(0.1f);

@@ -100,4 +100,126 @@ public class RunTests
         Assert.Equal("scene_yanshi_qian", GameMgr.mapMgr.m_moveFront.transform.GetChild(0).GetComponent<UnityEngine.UI.Image>().overrideSprite.name);
         Assert.False(GameMgr.gameMgr.m_bIsBossAppear);
     }
+
+    [Fact]
+    public void PauseStopsTheGameAndContinueCountsDownBeforeResuming()
+    {
+        using GameHarness game = new GameHarness(1);
+        game.Hold(0);
+        game.LaunchToMenu();
+        RunHelpers.StartRun(game);
+        Transform front = GameMgr.mapMgr.m_moveFront.transform;
+        game.Click("Battle", "btn_pause");
+        game.Wait(0.2f);
+        Assert.True(GameHarness.Shown("Pause"));
+        float pausedAt = front.localPosition.y;
+        game.Wait(2f);
+        Assert.Equal(pausedAt, front.localPosition.y);
+
+        game.Click("Pause", "btn_sound");
+        Assert.False(GameMgr.soundMgr.IsCanPlayBackground);
+        Assert.True(GameHarness.Find("Pause", "btn_sound/close").activeSelf);
+        Assert.False(GameHarness.Find("Pause", "btn_sound/open").activeSelf);
+
+        game.Click("Pause", "btn_continue");
+        string counted = string.Empty;
+        Assert.True(game.WaitFor(() =>
+        {
+            if (GameHarness.Shown("Countdown") && !counted.EndsWith(GameHarness.Text("Countdown", "time")))
+            {
+                counted += GameHarness.Text("Countdown", "time");
+            }
+            return counted.Length > 0 && !GameHarness.Shown("Countdown");
+        }, 6f));
+        Assert.Equal("3210", counted);
+        Assert.Equal(pausedAt, front.localPosition.y);
+        Assert.False(GameMgr.gameMgr.m_bIsGamePause);
+        game.Wait(0.5f);
+        Assert.True(front.localPosition.y > pausedAt);
+
+        game.Click("Battle", "btn_pause");
+        game.Wait(0.2f);
+        game.Click("Pause", "btn_back");
+        game.Wait(0.2f);
+        Assert.True(GameHarness.Shown("Main"));
+        Assert.False(GameHarness.Shown("Battle"));
+        Assert.False(GameHarness.Shown("Pause"));
+    }
+
+    [Fact]
+    public void ReviveWithGoldOrAnAdOpensTheShopWhenGoldIsShort()
+    {
+        using GameHarness game = new GameHarness(1);
+        game.Hold(150);
+        game.LaunchToMenu();
+        RunHelpers.StartRun(game);
+        Assert.True(RunHelpers.Meet(game, RunHelpers.IsHazard, () => GameHarness.Shown("Revive")));
+        Assert.Equal("100", GameHarness.Text("Revive", "btn_gold_revive/gold"));
+        game.Click("Revive", "btn_gold_revive");
+        Assert.Equal(50, game.Player.gold);
+        Assert.Equal(50, SaveData.GetPlayerInfo(GameHarness.Device).gold);
+        Assert.False(GameHarness.Shown("Revive"));
+        Assert.False(GameMgr.gameMgr.m_bIsGameOver);
+        Assert.True(game.WaitFor(() => !GameMgr.gameMgr.m_bIsGamePause, 1f));
+
+        Assert.True(RunHelpers.Meet(game, RunHelpers.IsHazard, () => GameHarness.Shown("GameOver")));
+        game.Click("GameOver", "btn_continue");
+        game.Wait(0.5f);
+        Assert.True(RunHelpers.Meet(game, RunHelpers.IsHazard, () => GameHarness.Shown("Revive")));
+        game.Click("Revive", "btn_gold_revive");
+        game.Wait(0.2f);
+        Assert.True(GameHarness.Shown("Shop"));
+        game.Click("Shop", "btn_back");
+        Assert.True(GameHarness.Shown("Revive"));
+
+        game.Click("Revive", "btn_video");
+        game.Wait(0.1f);
+        Assert.False(GameHarness.Shown("Revive"));
+        Assert.False(GameMgr.gameMgr.m_bIsGameOver);
+        Assert.Equal(1, game.Server.AdsPlayed);
+        Assert.True(game.WaitFor(() => !GameMgr.gameMgr.m_bIsGamePause, 1f));
+    }
+
+    [Fact]
+    public void ResultsShowTheScoreSaveTheBestAndAddTheGoldWithTheRolesBonus()
+    {
+        using GameHarness game = new GameHarness(8);
+        PlayerModel held = game.Hold(0, "1#0|4#5");
+        held.normalMaxScore = 30;
+        game.LaunchToMenu();
+        for (int i = 0; i < 3; i++)
+        {
+            MenuTests.Drag(game, 700, 460);
+        }
+        Assert.Equal("大金牙", GameHarness.Text("Main", "role_name"));
+        RunHelpers.StartRun(game);
+        Assert.True(RunHelpers.Meet(game, d => d.propId == PropType.nGoldBox, () => GameMgr.gameMgr.m_nCollectGold == 11));
+        Assert.True(RunHelpers.Meet(game, RunHelpers.IsHazard, () => GameHarness.Shown("Revive")));
+        game.Click("Revive", "btn_back");
+        game.Wait(0.5f);
+
+        Assert.True(GameHarness.Shown("GameOver"));
+        int score = GameMgr.gameMgr.m_nCurScore;
+        Assert.True(score > 30);
+        Assert.Equal(score.ToString(), GameHarness.Text("GameOver", "cur_score"));
+        Assert.Equal("30", GameHarness.Text("GameOver", "max_score"));
+        Assert.Equal("+6", GameHarness.Text("GameOver", "add_gold"));
+        Assert.Equal(17, game.Player.gold);
+        Assert.Equal(score, game.Player.normalMaxScore);
+        Assert.Equal(score, SaveData.GetPlayerInfo(GameHarness.Device).normalMaxScore);
+        Assert.Equal(score, game.Server.Players[GameHarness.Device].normalMaxScore);
+
+        game.Click("GameOver", "btn_continue");
+        game.Wait(0.5f);
+        Assert.False(GameHarness.Shown("GameOver"));
+        Assert.Equal(0, GameMgr.gameMgr.m_nCurScore);
+        Assert.True(GameMgr.gameMgr.IsStartGame);
+        Assert.True(RunHelpers.Meet(game, RunHelpers.IsHazard, () => GameHarness.Shown("Revive")));
+        game.Click("Revive", "btn_back");
+        game.Wait(0.5f);
+        game.Click("GameOver", "btn_main");
+        game.Wait(0.5f);
+        Assert.True(GameHarness.Shown("Main"));
+        Assert.False(GameHarness.Shown("Battle"));
+    }
 }

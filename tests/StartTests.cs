@@ -80,4 +80,37 @@ public class StartTests
         Assert.True(GameHarness.Shown("Main"));
         Assert.Null(GameHarness.Find("Story"));
     }
+
+    [Fact]
+    public void ProgressIsKeptPerPlayerAndComesBackOnTheNextLaunch()
+    {
+        using GameHarness game = new GameHarness();
+        game.Hold(1000);
+        game.LaunchToMenu();
+        MenuTests.Drag(game, 700, 460);
+        game.Click("Main", "btn_buy_gold");
+        game.Run("quit");
+        Assert.True(FrameRunner.HasQuit);
+
+        System.Environment.SetEnvironmentVariable("GAME_USER_ID", "someone-else");
+        try
+        {
+            game.Launch();
+            game.Wait(1f);
+            Assert.Equal("someone-else", game.Player.userId);
+            Assert.Equal(0, game.Player.gold);
+            game.Run("quit");
+        }
+        finally
+        {
+            System.Environment.SetEnvironmentVariable("GAME_USER_ID", null);
+        }
+
+        game.Server.Players.Clear();
+        game.Launch();
+        game.Wait(1f);
+        Assert.Equal(600, game.Player.gold);
+        Assert.True(game.Player.IsOwnRoleByRoleId(2));
+        Assert.Equal("1#0|2#0", game.Server.Players[GameHarness.Device].rolesInfo);
+    }
 }
