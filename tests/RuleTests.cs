@@ -81,6 +81,21 @@ public class RuleTests
     }
 
     [Fact]
+    public void RandomNamesComeFromEveryRowOfTheNameTable()
+    {
+        Common.nLanguage = LangugeType.nChinese;
+        UnityEngine.Random.InitState(3);
+        HashSet<string> names = new HashSet<string>();
+        for (int i = 0; i < 3000; i++)
+        {
+            names.Add(Utils.GetRandomName());
+        }
+        Assert.DoesNotContain(string.Empty, names);
+        Assert.Contains("沃伦格罗佛", names);
+        Assert.Contains("乔娜朱莉娅", names);
+    }
+
+    [Fact]
     public void EncryptedTextsRoundTripAndTamperedOnesGiveEmpty()
     {
         GameMgr.m_strNetPassword = "net-password";
