@@ -158,7 +158,7 @@ namespace UnityEngine
             s_roots.Remove(gameObject);
         }
 
-        public static IReadOnlyList<GameObject> Roots
+        internal static IReadOnlyList<GameObject> Roots
         {
             get { return s_roots; }
         }

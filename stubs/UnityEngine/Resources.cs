@@ -16,11 +16,6 @@ namespace UnityEngine
             get { return Path.Combine(AppContext.BaseDirectory, "Resources"); }
         }
 
-        public static Object Load(string path)
-        {
-            return Load(path, typeof(GameObject));
-        }
-
         public static Object Load(string path, Type systemTypeInstance)
         {
             string key = systemTypeInstance.Name + ":" + path;
@@ -34,7 +29,7 @@ namespace UnityEngine
 
         public static ResourceRequest LoadAsync(string path)
         {
-            return new ResourceRequest(Load(path));
+            return new ResourceRequest(Load(path, typeof(GameObject)));
         }
 
         public static ResourceRequest LoadAsync(string path, Type type)

@@ -10,9 +10,9 @@ namespace UnityEngine
             get { return timeScale / 60f; }
         }
 
-        public static float time { get; private set; }
+        internal static float time { get; private set; }
 
-        public static int frameCount { get; private set; }
+        internal static int frameCount { get; private set; }
 
         internal static void Advance()
         {
