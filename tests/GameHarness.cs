@@ -55,6 +55,17 @@ public sealed class GameHarness : IDisposable
         Wait(1f);
     }
 
+    /// <summary>A finger drag across the main menu's role carousel.</summary>
+    public void DragCarousel(float fromX, float toX)
+    {
+        Run("press " + fromX + " 900");
+        Wait(0.1f);
+        Run("move " + toX + " 900");
+        Wait(0.1f);
+        Run("release");
+        Wait(0.5f);
+    }
+
     public void Wait(float seconds)
     {
         Run("wait " + seconds.ToString(System.Globalization.CultureInfo.InvariantCulture));

@@ -3,16 +3,6 @@ using Xunit;
 
 public class MenuTests
 {
-    public static void Drag(GameHarness game, float fromX, float toX)
-    {
-        game.Run("press " + fromX + " 900");
-        game.Wait(0.1f);
-        game.Run("move " + toX + " 900");
-        game.Wait(0.1f);
-        game.Run("release");
-        game.Wait(0.5f);
-    }
-
     [Fact]
     public void DraggingTheCarouselSelectsAnotherRoleInTheChosenLanguage()
     {
@@ -21,7 +11,7 @@ public class MenuTests
         game.LaunchToMenu(english: true);
         Assert.Equal("Scientist", GameHarness.Text("Main", "role_name"));
 
-        Drag(game, 700, 460);
+        game.DragCarousel(700, 460);
         Assert.Equal("Biologist", GameHarness.Text("Main", "role_name"));
         Assert.Equal("The way to finish the job is to cherish every minute\nBe immune from jellyfish\n", GameHarness.Text("Main", "desc"));
         Assert.True(GameHarness.Find("Main", "btn_buy_gold").activeSelf);
@@ -34,7 +24,7 @@ public class MenuTests
         using GameHarness game = new GameHarness();
         game.Hold(1000);
         game.LaunchToMenu();
-        Drag(game, 700, 460);
+        game.DragCarousel(700, 460);
         game.Click("Main", "btn_buy_gold");
         game.Wait(0.1f);
         Assert.Equal(600, game.Player.gold);
@@ -44,7 +34,7 @@ public class MenuTests
         Assert.Equal("购买成功,获得生物学家", GameHarness.Prompt());
         Assert.True(GameHarness.Find("Main", "btn_upgrade").activeSelf);
 
-        Drag(game, 700, 460);
+        game.DragCarousel(700, 460);
         Assert.Equal("800", GameHarness.Text("Main", "btn_buy_gold/gold"));
         game.Click("Main", "btn_buy_gold");
         game.Wait(0.1f);
@@ -89,7 +79,7 @@ public class MenuTests
         Assert.Equal(100, game.Player.gold);
         game.Click("Shop", "btn_back");
 
-        Drag(game, 460, 700);
+        game.DragCarousel(460, 700);
         Assert.Equal("神秘人", GameHarness.Text("Main", "role_name"));
         Assert.Equal("18", GameHarness.Text("Main", "btn_rmb/rmb"));
         game.Click("Main", "btn_rmb");

@@ -10,8 +10,8 @@ public class RuleTests
         using GameHarness game = new GameHarness(1);
         game.Hold(0, "1#0|3#2|7#1");
         game.LaunchToMenu();
-        MenuTests.Drag(game, 700, 460);
-        MenuTests.Drag(game, 700, 460);
+        game.DragCarousel(700, 460);
+        game.DragCarousel(700, 460);
         RunHelpers.StartRun(game);
         Assert.True(GameMgr.roleMgr.IsShield);
         Assert.Equal(1, GameMgr.roleMgr.Life);
@@ -23,9 +23,9 @@ public class RuleTests
         game.Wait(0.2f);
         game.Click("Pause", "btn_back");
         game.Wait(0.2f);
-        MenuTests.Drag(game, 460, 700);
-        MenuTests.Drag(game, 460, 700);
-        MenuTests.Drag(game, 460, 700);
+        game.DragCarousel(460, 700);
+        game.DragCarousel(460, 700);
+        game.DragCarousel(460, 700);
         Assert.Equal("神秘人", GameHarness.Text("Main", "role_name"));
         RunHelpers.StartRun(game);
         Assert.True(GameMgr.roleMgr.IsShield);
@@ -124,7 +124,7 @@ public class RuleTests
         Assert.Equal("70", GameHarness.Text("Ranking", "self_ranking"));
         game.Click("Ranking", "btn_back");
 
-        MenuTests.Drag(game, 700, 460);
+        game.DragCarousel(700, 460);
         game.Click("Main", "btn_buy_gold");
         game.Wait(0.2f);
         Assert.True(SaveData.GetPlayerInfo(GameHarness.Device).IsOwnRoleByRoleId(2));

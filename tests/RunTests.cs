@@ -189,7 +189,7 @@ public class RunTests
         game.LaunchToMenu();
         for (int i = 0; i < 3; i++)
         {
-            MenuTests.Drag(game, 700, 460);
+            game.DragCarousel(700, 460);
         }
         Assert.Equal("大金牙", GameHarness.Text("Main", "role_name"));
         RunHelpers.StartRun(game);

@@ -87,7 +87,7 @@ public class StartTests
         using GameHarness game = new GameHarness();
         game.Hold(1000);
         game.LaunchToMenu();
-        MenuTests.Drag(game, 700, 460);
+        game.DragCarousel(700, 460);
         game.Click("Main", "btn_buy_gold");
         game.Run("quit");
         Assert.True(FrameRunner.HasQuit);
