@@ -27,9 +27,7 @@ public class BossTests
 
     private static void ComeToTheBoss(GameHarness game)
     {
-        game.Hold(0);
-        game.LaunchToMenu();
-        RunHelpers.StartRun(game);
+        game.LaunchToRun();
         Assert.True(game.WaitFor(() => GameMgr.gameMgr.m_bIsBossAppear, 35f));
         Assert.Equal(30, GameMgr.gameMgr.m_nCurGameDuration);
         game.Wait(0.1f);

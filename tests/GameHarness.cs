@@ -66,6 +66,14 @@ public sealed class GameHarness : IDisposable
         Wait(0.5f);
     }
 
+    /// <summary>A returning player without gold, from the first launch into a run.</summary>
+    public void LaunchToRun()
+    {
+        Hold(0);
+        LaunchToMenu();
+        RunHelpers.StartRun(this);
+    }
+
     public void Wait(float seconds)
     {
         Run("wait " + seconds.ToString(System.Globalization.CultureInfo.InvariantCulture));

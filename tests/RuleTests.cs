@@ -37,9 +37,7 @@ public class RuleTests
     public void TimeTasksFireEveryPeriodKeepTheirCountWhilePausedAndStopWhenRemoved()
     {
         using GameHarness game = new GameHarness(1);
-        game.Hold(0);
-        game.LaunchToMenu();
-        RunHelpers.StartRun(game);
+        game.LaunchToRun();
         List<int> fired = new List<int>();
         GameMgr.gameMgr.AddTimeTask(3, () => fired.Add(GameMgr.gameMgr.m_nCurGameDuration), "probe");
         int start = GameMgr.gameMgr.m_nCurGameDuration;
@@ -62,9 +60,7 @@ public class RuleTests
     public void APropPlacedOnAnotherMovesDownAndTouchingEdgesDoNotCollide()
     {
         using GameHarness game = new GameHarness(1);
-        game.Hold(0);
-        game.LaunchToMenu();
-        RunHelpers.StartRun(game);
+        game.LaunchToRun();
         List<PropBase> made = new List<PropBase>();
         GameMgr.propMgr.CreatePropByPropId(19, 0, 0, made.Add);
         game.Wait(0.1f);

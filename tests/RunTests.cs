@@ -8,9 +8,7 @@ public class RunTests
     public void ARunScrollsBringsTheMapsPropsAndEndsOnAHazard()
     {
         using GameHarness game = new GameHarness(1);
-        game.Hold(0);
-        game.LaunchToMenu();
-        RunHelpers.StartRun(game);
+        game.LaunchToRun();
         Transform front = GameMgr.mapMgr.m_moveFront.transform;
         float startY = front.localPosition.y;
         game.Wait(1f);
@@ -37,9 +35,7 @@ public class RunTests
     public void AShieldTakesOneHit()
     {
         using GameHarness game = new GameHarness(1);
-        game.Hold(0);
-        game.LaunchToMenu();
-        RunHelpers.StartRun(game);
+        game.LaunchToRun();
         Assert.True(RunHelpers.Meet(game, d => d.propId == PropType.nShield, () => GameMgr.roleMgr.IsShield));
         Assert.True(RunHelpers.Meet(game, RunHelpers.IsHazard, () => !GameMgr.roleMgr.IsShield));
         game.Wait(0.5f);
@@ -51,9 +47,7 @@ public class RunTests
     public void ThreeEnergySpheresAndASwipeStartASprintThatPassesHazards()
     {
         using GameHarness game = new GameHarness(8);
-        game.Hold(0);
-        game.LaunchToMenu();
-        RunHelpers.StartRun(game);
+        game.LaunchToRun();
         for (int i = 1; i <= 3; i++)
         {
             int count = i;
@@ -80,9 +74,7 @@ public class RunTests
     public void TheDoorLeadsToTheGoldMapForItsTimeAndBack()
     {
         using GameHarness game = new GameHarness(1);
-        game.Hold(0);
-        game.LaunchToMenu();
-        RunHelpers.StartRun(game);
+        game.LaunchToRun();
         Assert.Equal(1, GameMgr.gameMgr.m_nCurMapId);
         Assert.True(RunHelpers.Meet(game, d => d.propId == PropType.nDoor, () => GameMgr.gameMgr.m_nCurMapId == 6));
         int entered = GameMgr.gameMgr.m_nCurGameDuration;
@@ -105,9 +97,7 @@ public class RunTests
     public void PauseStopsTheGameAndContinueCountsDownBeforeResuming()
     {
         using GameHarness game = new GameHarness(1);
-        game.Hold(0);
-        game.LaunchToMenu();
-        RunHelpers.StartRun(game);
+        game.LaunchToRun();
         Transform front = GameMgr.mapMgr.m_moveFront.transform;
         game.Click("Battle", "btn_pause");
         game.Wait(0.2f);
