@@ -8,7 +8,7 @@ using UnityEngine;
 /// 本地存档 (PlayerPrefs) 与加密。The player is saved per uid as JSON encrypted with
 /// GameMgr.m_strPassword; the server protocol is encrypted with GameMgr.m_strNetPassword: AES
 /// (ECB, PKCS7, key = SHA-256 of the password) in Base64 text. A null text encrypts as empty, and a
-/// text that doesn't decrypt gives string.Empty.
+/// text that doesn't decrypt gives string.Empty. With no player loaded, the stored one is kept.
 /// </summary>
 public static class SaveData
 {
@@ -40,6 +40,10 @@ public static class SaveData
 
     public static void SavePlayerInfo(string strUid)
     {
+        if (GameMgr.gameMgr.m_playerInfo == null)
+        {
+            return;
+        }
         string strJson = JsonConvert.SerializeObject(GameMgr.gameMgr.m_playerInfo);
         PlayerPrefs.SetString(strPlayerKey + strUid, EncryptAES(strJson, GameMgr.m_strPassword));
     }

@@ -125,5 +125,14 @@ public class RuleTests
         game.Wait(0.2f);
         Assert.True(SaveData.GetPlayerInfo(GameHarness.Device).IsOwnRoleByRoleId(2));
         Assert.Equal("1#0", game.Server.Players[GameHarness.Device].rolesInfo);
+
+        game.Run("quit");
+        game.Launch();
+        Assert.Null(game.Player);
+        game.Run("quit");
+        game.RestartServer();
+        game.Launch();
+        Assert.True(game.Player.IsOwnRoleByRoleId(2));
+        Assert.Equal(70, game.Player.normalMaxScore);
     }
 }
