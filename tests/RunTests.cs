@@ -207,9 +207,11 @@ public class RunTests
         Assert.True(RunHelpers.Meet(game, RunHelpers.IsHazard, () => GameHarness.Shown("Revive")));
         game.Click("Revive", "btn_back");
         game.Wait(0.5f);
+        RunHelpers.Props(RunHelpers.IsHazard).Last().transform.position = new Vector3(0f, 400f, 0f);
         game.Click("GameOver", "btn_main");
         game.Wait(0.5f);
         Assert.True(GameHarness.Shown("Main"));
         Assert.False(GameHarness.Shown("Battle"));
+        Assert.False(GameHarness.Shown("Revive"));
     }
 }

@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine's player loop: holds the scene and steps one frame at a time in the
-// engine's order (queued messages, pending Starts, Update, triggers, resumed coroutines and due
-// invokes, end-of-frame destroys). The start program and the tests drive the game through it.
+// engine's order (what the host destroyed between frames, queued messages, pending Starts, Update,
+// triggers, resumed coroutines and due invokes, end-of-frame destroys). The start program and the
+// tests drive the game through it.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -58,6 +59,8 @@ namespace UnityEngine
 
         public static void Step()
         {
+            // What the host destroyed between frames was destroyed in the frame that has just run.
+            DestroyDue();
             Time.Advance();
             List<(string target, string method, string message)> messages = new List<(string, string, string)>(s_messages);
             s_messages.Clear();
@@ -113,14 +116,7 @@ namespace UnityEngine
                 CallMessage(invoke.owner, invoke.method, null);
             }
             s_invokes.RemoveAll(invoke => !Object.IsAlive(invoke.owner));
-            foreach (var destroy in s_destroys.ToArray())
-            {
-                if (Time.time >= destroy.due - 0.0001f)
-                {
-                    s_destroys.Remove(destroy);
-                    DestroyNow(destroy.target);
-                }
-            }
+            DestroyDue();
             s_behaviours.RemoveAll(b => !Object.IsAlive(b));
             s_colliders.RemoveAll(c => !Object.IsAlive(c));
             Input.EndFrame();
@@ -343,6 +339,18 @@ namespace UnityEngine
             if (Object.IsAlive(target))
             {
                 s_destroys.Add((target, Time.time + delay));
+            }
+        }
+
+        private static void DestroyDue()
+        {
+            foreach (var destroy in s_destroys.ToArray())
+            {
+                if (Time.time >= destroy.due - 0.0001f)
+                {
+                    s_destroys.Remove(destroy);
+                    DestroyNow(destroy.target);
+                }
             }
         }
 
