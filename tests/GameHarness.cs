@@ -29,18 +29,6 @@ public sealed class GameHarness : IDisposable
         get { return GameMgr.gameMgr.m_playerInfo; }
     }
 
-    /// <summary>Brings the server back up after a Stop, with the players that it held.</summary>
-    public void RestartServer()
-    {
-        GameServer server = new GameServer("net-password", "unityAds");
-        foreach (var held in Server.Players)
-        {
-            server.Players[held.Key] = held.Value;
-        }
-        Server = server;
-        Server.Start();
-    }
-
     /// <summary>A player that the server holds for this device, so that login brings it.</summary>
     public PlayerModel Hold(int gold, string rolesInfo = "1#0", string name = "Tester")
     {

@@ -130,7 +130,7 @@ public class RuleTests
         game.Launch();
         Assert.Null(game.Player);
         game.Run("quit");
-        game.RestartServer();
+        game.Server.Start();
         game.Launch();
         Assert.True(game.Player.IsOwnRoleByRoleId(2));
         Assert.Equal(70, game.Player.normalMaxScore);

@@ -37,7 +37,7 @@ public class GameServer
 
     public void Stop()
     {
-        m_listener.Close();
+        m_listener.Stop();
     }
 
     private async Task Serve()
