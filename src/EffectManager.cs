@@ -110,9 +110,8 @@ public class EffectManager : MonoBehaviour
                 spriteAnimation.Play(10, -1, 1, () => {
                     GameObject.Destroy(objList[index]);
                     index++;
-                    // call fires when index reaches Length - 1, so with count 6 it runs after the
-                    // fifth animation ends, not the sixth; with count 1 it never fires.
-                    if(index == objList.Length - 1 && call != null)
+                    // call fires when the last animation ends.
+                    if(index == objList.Length && call != null)
                     {
                         call();
                     }

@@ -182,9 +182,9 @@ public class StoneGiantBoss : MonoBehaviour
 		this.m_bossBullList.Clear();
 		this.m_tweenPos.onFinished = delegate()
 		{
+			this.m_bIsCanMove = true;
 			if (GameMgr.gameMgr.m_nBossType == BossType.nStoneGesures)
 			{
-				this.m_bIsCanMove = true;
 				GameMgr.loadMgr.LoadBossGestures("stoneGiantGestures", delegate(GameObject obj)
 				{
 					this.m_stoneGiantGesturesObj = obj;
@@ -278,7 +278,7 @@ public class StoneGiantBoss : MonoBehaviour
 		}
 		GameMgr.soundMgr.PlaySound(SoundType.strRemoveGestures);
 		this.m_fMoveStartY -= (float)(list.Count * 10);
-		if (this.m_nTotalGesturesCount >= this.m_nMaxCount && this.m_actDieCallBack != null)
+		if (this.m_bIsCanMove && this.m_nTotalGesturesCount >= this.m_nMaxCount && this.m_actDieCallBack != null)
 		{
 			GameMgr.soundMgr.PlaySound(SoundType.strStoneGiantBossDie);
 			this.m_bIsCanMove = false;

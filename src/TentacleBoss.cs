@@ -77,6 +77,7 @@ public class TentacleBoss : MonoBehaviour
 		this.m_anima.Play(10f, -1f, -1, null);
 		this.m_hp.localScale = new Vector3(1f, 1f, 1f);
 		this.m_nTotalHurtCount = 0;
+		this.m_nTotalRemoveGesturesCount = 0;
 		this.m_tweenPos.onFinished = delegate()
 		{
 			this.m_bIsMoveing = false;
@@ -138,9 +139,10 @@ public class TentacleBoss : MonoBehaviour
 			this.m_gesturesList.Remove(tentacleBossGestures);
 		}
 		GameMgr.soundMgr.PlaySound(SoundType.strRemoveGestures);
-		if (this.m_nTotalRemoveGesturesCount >= this.m_nMaxGesturesCount && this.m_actDieCallBack != null)
+		if (!this.m_bIsMoveing && this.m_nTotalRemoveGesturesCount >= this.m_nMaxGesturesCount && this.m_actDieCallBack != null)
 		{
 			GameMgr.soundMgr.PlaySound(SoundType.strTentacleBossDie);
+			this.m_bIsMoveing = true;
 			GameMgr.effectMgr.CreateBossDieEffect(base.transform, delegate
 			{
 				this.m_actDieCallBack(true);

@@ -49,8 +49,9 @@ public class BossTests
 
         game.Run("gesture " + first + "2 0.9");
         game.Wait(0.5f);
-        Assert.True(Boss().transform.Find("hp/bar").localScale.x < 1f);
-        for (int i = 0; i < 40 && GameMgr.gameMgr.m_bIsBossAppear; i++)
+        Transform bar = Boss().transform.Find("hp/bar");
+        Assert.True(bar.localScale.x < 1f);
+        for (int i = 0; i < 40 && bar.localScale.x > 0f; i++)
         {
             List<string> icons = Icons();
             if (icons.Count > 0)
@@ -59,7 +60,17 @@ public class BossTests
             }
             game.Wait(0.5f);
         }
-        Assert.False(GameMgr.gameMgr.m_bIsBossAppear);
+        game.Run("gesture " + first + " 0.9");
+        game.Wait(0.1f);
+        int explosions = 0;
+        for (int i = 0; i < Boss().transform.childCount; i++)
+        {
+            explosions += Boss().transform.GetChild(i).name == "bombEffect3(Clone)" ? 1 : 0;
+        }
+        Assert.InRange(explosions, 1, 5);
+        game.Wait(1.8f);
+        Assert.True(GameMgr.gameMgr.m_bIsBossAppear);
+        Assert.True(game.WaitFor(() => !GameMgr.gameMgr.m_bIsBossAppear, 1f));
         Assert.Null(Boss());
         Assert.NotEqual(1, GameMgr.gameMgr.m_nCurMapId);
         Assert.Null(GameObject.Find("GameMgr/gesture"));
