@@ -70,11 +70,11 @@ public class PorpManager : MonoBehaviour
 			tempSrack = srack;
 		}
 		PropData data = LDataPropManager.Instance.GetDataByKey(propid.ToString());
-		m_totalPropCount += 1;
+		int nPropCount = ++m_totalPropCount;
 		GameMgr.loadMgr.LoadPropAsync (data.prefabRes, (GameObject obj) => 
 		{
 			GameObject propObj = Utils.NewObject(obj , GameMgr.mapMgr.m_moveFront.transform , 0);
-			propObj.name = propObj.name + "_"+m_totalPropCount.ToString();
+			propObj.name = propObj.name + "_"+nPropCount.ToString();
 			PropBase prop = propObj.GetComponent<PropBase>();
 			prop.Init();
 			float fy = GameMgr.mapMgr.m_moveFront.transform.localPosition.y * -1 - (Screen.height) * 0.8f - index * 150f ;

@@ -181,7 +181,7 @@ public class StartView : IViewTiny
                     {
                         Debug.Log("登录验证成功 ... code = " + code);
                         /// code -1 没有appleid  1 表示验证成功  0 表示验证失败
-                        m_bIsLoginSdkSucceed = true;
+                        m_bIsLoginSdkSucceed = code == "1";
 
 
                         if(code== "1")
@@ -190,6 +190,7 @@ public class StartView : IViewTiny
                         }
                         else
                         {
+                            m_btnStart.gameObject.SetActive(true);
                         }
 
 
@@ -197,6 +198,7 @@ public class StartView : IViewTiny
                 }
                 else
                 {
+                    m_btnStart.gameObject.SetActive(true);
                 }
             
         });

@@ -63,13 +63,15 @@ public class RuleTests
         game.LaunchToRun();
         List<PropBase> made = new List<PropBase>();
         GameMgr.propMgr.CreatePropByPropId(19, 0, 0, made.Add);
+        GameMgr.propMgr.CreatePropByPropId(19, 0, 0, made.Add);
         game.Wait(0.1f);
+        Assert.Equal(made[0].transform.localPosition.y - 350f, made[1].transform.localPosition.y, 1);
         float mapY = GameMgr.mapMgr.m_moveFront.transform.localPosition.y;
         GameMgr.propMgr.CreatePropByPropId(19, 2, 0, made.Add);
         GameMgr.propMgr.CreatePropByPropId(19, 2, 0, made.Add);
-        Assert.Equal(-mapY - 1536f, made[1].transform.localPosition.y, 1);
-        Assert.Equal(0f, made[2].transform.localPosition.x);
-        Assert.Equal(made[1].transform.localPosition.y - 350f, made[2].transform.localPosition.y, 1);
+        Assert.Equal(-mapY - 1536f, made[2].transform.localPosition.y, 1);
+        Assert.Equal(0f, made[3].transform.localPosition.x);
+        Assert.Equal(made[2].transform.localPosition.y - 350f, made[3].transform.localPosition.y, 1);
 
         Assert.True(Utils.isCollisionWithRect(0, 0, 100, 100, 99, 99, 100, 100));
         Assert.False(Utils.isCollisionWithRect(0, 0, 100, 100, 100, 0, 100, 100));
@@ -129,6 +131,7 @@ public class RuleTests
         game.Run("quit");
         game.Launch();
         Assert.Null(game.Player);
+        Assert.True(GameHarness.Find("Start", "btn_start").activeSelf);
         game.Run("quit");
         game.Server.Start();
         game.Launch();
