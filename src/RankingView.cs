@@ -100,16 +100,15 @@ public class RankingView : IViewTiny
 
         if (!bRquestTag) {
             Debug.Log("请求排行榜信息。。。。。。。。。。。。。。。。。。");
-            // The response callback fills the list and redraws even if the user has switched tabs
-            // since the request, so it can overwrite the rows of the other tab.
+            // The response callback fills the list, and redraws only if its tab is still selected.
             GameMgr.httpMgr.RankingInfo(strTyoe, delegate (List<PlayerModel> list) {
                 Debug.Log("返回排行榜信息。。。。。。。。。。。。。。。。。。list.Count = " + list.Count);
                 if (strTyoe == "normal") {
                     m_normalList = list;
-                    ResetItemInfo(nTag, m_normalList);
+                    if (curTag == nTag) ResetItemInfo(nTag, m_normalList);
                 } else {
                     m_challengerList = list;
-                    ResetItemInfo(nTag, m_challengerList);
+                    if (curTag == nTag) ResetItemInfo(nTag, m_challengerList);
                 }
             });
             // Set right after sending the request, so a failed or pending request is not retried

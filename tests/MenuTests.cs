@@ -144,6 +144,13 @@ public class MenuTests
         game.Wait(0.2f);
         Assert.Equal(new[] { "1 Bob 500", "2 Tester 50", "3 Ann 10" }, Rows());
         Assert.Equal("50", GameHarness.Text("Ranking", "self_ranking"));
+
+        game.Click("Ranking", "btn_back");
+        game.Click("Main", "btn_ranking");
+        game.Click("Ranking", "btn_challenge");
+        game.Click("Ranking", "btn_normal");
+        game.Wait(0.2f);
+        Assert.Equal(new[] { "1 Ann 300", "2 Tester 200", "3 Bob 100" }, Rows());
     }
 
     private static string[] Rows()
