@@ -78,8 +78,7 @@ public class CollectPropManager : MonoBehaviour
     private void CreateEnertySphereTimeTask()
     {
         int nNum = Utils.GetRandom(0, 100);
-        // Uses a fixed 40 threshold, not m_nEnergyShpereRate.
-        if (nNum <= 40)
+        if (nNum <= m_nEnergyShpereRate)
         {
             GameMgr.propMgr.CreatePropByPropId(15);
         }

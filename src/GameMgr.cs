@@ -443,8 +443,10 @@ public class GameMgr : MonoBehaviour
         propMgr.RomoveAllProp();
         soundMgr.ResetData();
 
-        // Task countdowns restart from their full period, but tasks added during a run, such as
-        // "goldScene", stay in the list.
+        // A gold map stay of the last run ends with it, and task countdowns restart from their
+        // full period.
+        RemoveTimeTask("goldScene");
+        PuaseTimeTaskByTaskName(TimeTaskKey.strBossManager, false);
         ResetTimeTaskInfo();
     }
 

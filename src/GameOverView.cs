@@ -86,8 +86,10 @@ public class GameOverView : IViewTiny
         m_textCurScore.text = GameMgr.gameMgr.m_nCurScore.ToString();
 
 
-        // Collected gold is added before saving and uploading.
+        // Collected gold and the role's extra reward are added before saving and uploading.
         GameMgr.gameMgr.m_playerInfo.AddGold(GameMgr.gameMgr.m_nCollectGold);
+        int nExtra = GameMgr.roleSkillMgr.GetResultExtraRewardGold(GameMgr.gameMgr.m_nCollectGold);
+        GameMgr.gameMgr.m_playerInfo.AddGold(nExtra);
 
 
         Debug.Log("6666666666666666666666666666666666");
@@ -101,10 +103,7 @@ public class GameOverView : IViewTiny
 
         
 
-        // The extra reward is added after the save and upload calls, and only this extra amount is
-        // shown in m_textAddGold.
-        int nExtra = GameMgr.roleSkillMgr.GetResultExtraRewardGold(GameMgr.gameMgr.m_nCollectGold);
-        GameMgr.gameMgr.m_playerInfo.AddGold(nExtra);
+        // Only the extra amount is shown in m_textAddGold.
         m_textAddGold.text = "+" + nExtra.ToString();
     }
 }

@@ -23,8 +23,10 @@ public class SkeletonProp : PropBase
 
     private void Attack()
     {
+        // A pause or game over skips this attack; the warning starts again for the next one.
         if (GameMgr.gameMgr.m_bIsGameOver || GameMgr.gameMgr.m_bIsGamePause)
         {
+            Waring();
             return;
         }
         GameMgr.soundMgr.PlaySound(m_data.attackSound);

@@ -46,7 +46,7 @@ public class RunTests
     [Fact]
     public void ThreeEnergySpheresAndASwipeStartASprintThatPassesHazards()
     {
-        using GameHarness game = new GameHarness(8);
+        using GameHarness game = new GameHarness(34);
         game.LaunchToRun();
         for (int i = 1; i <= 3; i++)
         {
@@ -94,11 +94,28 @@ public class RunTests
     }
 
     [Fact]
+    public void LeavingTheGoldMapForTheMenuEndsItsStay()
+    {
+        using GameHarness game = new GameHarness(36);
+        game.LaunchToRun();
+        Assert.True(RunHelpers.Meet(game, d => d.propId == PropType.nDoor, () => GameMgr.gameMgr.m_nCurMapId == 6));
+        game.Wait(1f);
+        game.Click("Battle", "btn_pause");
+        game.Wait(0.2f);
+        game.Click("Pause", "btn_back");
+        game.Wait(0.2f);
+        RunHelpers.StartRun(game);
+        Assert.True(game.WaitFor(() => GameMgr.gameMgr.m_bIsBossAppear, 31f));
+        Assert.Equal(30, GameMgr.gameMgr.m_nCurGameDuration);
+    }
+
+    [Fact]
     public void PauseStopsTheGameAndContinueCountsDownBeforeResuming()
     {
         using GameHarness game = new GameHarness(1);
         game.LaunchToRun();
         Transform front = GameMgr.mapMgr.m_moveFront.transform;
+        GameMgr.propMgr.CreatePropByPropId(10, 0);
         game.Click("Battle", "btn_pause");
         game.Wait(0.2f);
         Assert.True(GameHarness.Shown("Pause"));
@@ -126,6 +143,7 @@ public class RunTests
         Assert.False(GameMgr.gameMgr.m_bIsGamePause);
         game.Wait(0.5f);
         Assert.True(front.localPosition.y > pausedAt);
+        Assert.True(game.WaitFor(() => RunHelpers.Props(d => d.propId == 18).Count > 0, 2f));
 
         game.Click("Battle", "btn_pause");
         game.Wait(0.2f);
@@ -173,7 +191,7 @@ public class RunTests
     [Fact]
     public void ResultsShowTheScoreSaveTheBestAndAddTheGoldWithTheRolesBonus()
     {
-        using GameHarness game = new GameHarness(8);
+        using GameHarness game = new GameHarness(3);
         PlayerModel held = game.Hold(0, "1#0|4#5");
         held.normalMaxScore = 30;
         game.LaunchToMenu();
@@ -195,6 +213,8 @@ public class RunTests
         Assert.Equal("30", GameHarness.Text("GameOver", "max_score"));
         Assert.Equal("+6", GameHarness.Text("GameOver", "add_gold"));
         Assert.Equal(17, game.Player.gold);
+        Assert.Equal(17, SaveData.GetPlayerInfo(GameHarness.Device).gold);
+        Assert.Equal(17, game.Server.Players[GameHarness.Device].gold);
         Assert.Equal(score, game.Player.normalMaxScore);
         Assert.Equal(score, SaveData.GetPlayerInfo(GameHarness.Device).normalMaxScore);
         Assert.Equal(score, game.Server.Players[GameHarness.Device].normalMaxScore);
