@@ -272,9 +272,10 @@ public class CircleList : MonoBehaviour
         if (changeTimer > 0)
         {
             changeTimer += Time.deltaTime / duration;
-            SetLine(Mathf.Lerp(startValue, targetValue, changeTimer));
+            line = Mathf.Lerp(startValue, targetValue, changeTimer);
             if (changeTimer >= 1)
             {
+                SetLine(targetValue);
 
                 changeTimer = 0;
             }

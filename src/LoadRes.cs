@@ -14,8 +14,7 @@ public class LoadRes : MonoBehaviour
 
     public GameObject LoadAsync()
     {
-        // LoadAsync returns at once, so asset is normally still null here; the request is not
-        // awaited.
+        // Reading asset before the request is done waits for the load to finish.
         ResourceRequest _request = Resources.LoadAsync("games/Prefabs/prop/volcano");
         if (_request != null)
         {

@@ -29,7 +29,7 @@ public class MapManager : MonoBehaviour
 		{
 			m_mapMiddle = Utils.NewObject(obj, GameMgr.mapTrans);
 			m_moveMiddle = m_mapMiddle.GetComponent<MapMove>();
-			m_moveMiddle.SetMapMoveInfo(data.moveSpeed * 0.5f, data.addMoveDuringTime, data.addMoveMaxDuringTime, data.addMoveSpeed);
+			m_moveMiddle.SetMapMoveInfo(data.moveSpeed * 0.5f, data.addMoveDuringTime, data.addMoveMaxDuringTime, data.addMoveSpeed * 0.5f);
 		});
 
 		GameMgr.loadMgr.LoadMapAsync("map_front", obj =>

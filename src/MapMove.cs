@@ -114,7 +114,7 @@ public class MapMove : MonoBehaviour
                     }
                     if(m_fAddMoveCurDuringTime >= m_fAddMoveMaxDuringTime)
                     {
-                        m_fTotalTimes = 1f;
+                        m_fTotalTimes = m_fAddMoveDuringTime;
                         state = MapMoveState.SubSpeeding;
                     }
                 }

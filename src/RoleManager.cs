@@ -217,6 +217,9 @@ public class RoleManager : MonoBehaviour
 			if (m_bIsGod) {
 				Transform transRole = m_role.transform.GetChild (1);
 				PlayAnimaByIndex (m_nDropAnima , true , 10 , -1, -1 , null);
+				if (m_tweenGod != null) {
+					UnityEngine.Object.Destroy (m_tweenGod);
+				}
 				m_tweenGod = transRole.gameObject.AddComponent<LoTweenAlpha> ();
 				m_tweenGod.duration = 0.1f;
 				m_tweenGod.From = 0.6f;

@@ -67,7 +67,7 @@ public class RoleSkillManager : MonoBehaviour
 		}
 		if (m_roleData.upskillID == SkillType.Skill_1011) {
 			int level = GameMgr.gameMgr.m_playerInfo.GetRoleLevelByRoleId (m_roleData.roleId);
-			SkillupgradeData data1 = LDataSkillupgradeManager.Instance.GetDataByKey (SkillType.Skill_1004.ToString ());
+			SkillupgradeData data1 = LDataSkillupgradeManager.Instance.GetDataByKey (SkillType.Skill_1011.ToString ());
 			nAddRate += data1.value * level;
 		}
 		return (int)(nAddRate * nGold);

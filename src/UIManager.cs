@@ -51,6 +51,11 @@ public class UIManager : MonoBehaviour
         {
             StartCoroutine(GameMgr.loadMgr.LoadUIAsync(view.strPrefabName, (GameObject obj) =>
             {
+                if (m_viewDic.ContainsKey(viewId.ToString()))
+                {
+                    ShowView(viewId, callBack);
+                    return;
+                }
                 IView uiView = Utils.NewObject(obj, GameMgr.uiTrans, -9999f).GetComponent<IView>();
                 m_viewDic.Add(viewId.ToString(), uiView);
                 m_nLastViewId = m_nCurViewId;
