@@ -227,6 +227,7 @@ public class RoleManager : MonoBehaviour
 				m_tweenGod.includeChildren = true;
 				m_tweenGod.playType = LoTweenBase.PlayType.PingPong;
 				m_tweenGod.Play ();
+				CancelInvoke ("GodEffectEnd");
 				Invoke ("GodEffectEnd", 3);
 			}
 			else

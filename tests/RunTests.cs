@@ -186,6 +186,12 @@ public class RunTests
         Assert.False(GameMgr.gameMgr.m_bIsGameOver);
         Assert.Equal(1, game.Server.AdsPlayed);
         Assert.True(game.WaitFor(() => !GameMgr.gameMgr.m_bIsGamePause, 1f));
+
+        // A second revive within the first one's three seconds of god mode gets its own three.
+        game.Wait(1f);
+        GameMgr.gameMgr.RoleRevive();
+        game.Wait(2f);
+        Assert.True(GameMgr.roleMgr.IsGod);
     }
 
     [Fact]

@@ -334,6 +334,17 @@ namespace UnityEngine
             s_invokes.Add((owner, method, Time.time + delay, rate));
         }
 
+        internal static void CancelInvoke(MonoBehaviour owner, string method)
+        {
+            for (int i = 0; i < s_invokes.Count; i++)
+            {
+                if (ReferenceEquals(s_invokes[i].owner, owner) && s_invokes[i].method == method)
+                {
+                    s_invokes[i] = (null, null, 0f, 0f);
+                }
+            }
+        }
+
         internal static void Destroy(Object target, float delay)
         {
             if (Object.IsAlive(target))

@@ -24,6 +24,11 @@ namespace UnityEngine
             FrameRunner.AddInvoke(this, methodName, time, -1f);
         }
 
+        public void CancelInvoke(string methodName)
+        {
+            FrameRunner.CancelInvoke(this, methodName);
+        }
+
         public void InvokeRepeating(string methodName, float time, float repeatRate)
         {
             FrameRunner.AddInvoke(this, methodName, time, repeatRate);
