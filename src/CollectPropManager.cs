@@ -50,7 +50,7 @@ public class CollectPropManager : MonoBehaviour
         // GetRandom(0, 100) against value gives about a value% chance.
         if (value >= nNum)
         {
-            GameMgr.propMgr.CreatePropByPropId(13);
+            GameMgr.propMgr.CreatePropByPropId(PropType.nGold);
         }
     }
 
@@ -64,7 +64,7 @@ public class CollectPropManager : MonoBehaviour
         if (nNum <= 30 || m_nRandomBoxCount >= 3)
         {
             m_nRandomBoxCount = 0;
-            GameMgr.propMgr.CreatePropByPropId(14);
+            GameMgr.propMgr.CreatePropByPropId(PropType.nGoldBox);
         }
         else
         {
@@ -80,7 +80,7 @@ public class CollectPropManager : MonoBehaviour
         int nNum = Utils.GetRandom(0, 100);
         if (nNum <= m_nEnergyShpereRate)
         {
-            GameMgr.propMgr.CreatePropByPropId(15);
+            GameMgr.propMgr.CreatePropByPropId(PropType.nEnergySphere);
         }
     }
 
@@ -104,7 +104,7 @@ public class CollectPropManager : MonoBehaviour
         if (m_nCreateShieldCount > 1 || nNum < 20)
         {
             m_nCreateShieldCount = 0;
-            GameMgr.propMgr.CreatePropByPropId(12);
+            GameMgr.propMgr.CreatePropByPropId(PropType.nShield);
         }
     }
 
@@ -117,7 +117,7 @@ public class CollectPropManager : MonoBehaviour
         int nNum = Utils.GetRandom(0, 100);
         if (nNum < 10)
         {
-            GameMgr.propMgr.CreatePropByPropId(11);
+            GameMgr.propMgr.CreatePropByPropId(PropType.nDoor);
         }
     }
 

@@ -115,8 +115,8 @@ public class IView : MonoBehaviour
 
                 string strResName = data.Value.resName;
                 nCount++;
-                // 1 is the English setting, whose sprites use the "_e" suffix.
-                if (Common.nLanguage == 1)
+                // The English setting's sprites use the "_e" suffix.
+                if (Common.nLanguage == LangugeType.nEnglish)
                 {
                     strResName = data.Value.resName + "_e";
                 }
@@ -130,7 +130,7 @@ public class IView : MonoBehaviour
                     {
                         // The index is copied so that each async callback keeps its own value.
                         int nIndex = i;
-                        if (Common.nLanguage == 1)
+                        if (Common.nLanguage == LangugeType.nEnglish)
                         {
                             strResName = str[i] + "_e";
                         }
