@@ -53,10 +53,6 @@ public class StoneGiantBoss : MonoBehaviour
 
 	private float m_fMoveDistance = 595f;
 
-	public StoneGiantBoss()
-	{
-	}
-
 	private void Awake()
 	{
 		this.m_anima = base.transform.GetChild(0).GetComponent<SpriteAnimation>();
@@ -88,8 +84,7 @@ public class StoneGiantBoss : MonoBehaviour
 					PropData dataByKey = LDataPropManager.Instance.GetDataByKey("21");
 					GameMgr.loadMgr.LoadPropAsync(dataByKey.prefabRes, delegate(GameObject obj)
 					{
-						GameObject gameObject = Utils.NewObject(obj, base.transform, 0f);
-						this.m_bossBullList.Add(gameObject.GetComponent<BossBull>());
+						this.m_bossBullList.Add(Utils.NewObject(obj, base.transform, 0f).GetComponent<BossBull>());
 					});
 				}
 			}
@@ -121,8 +116,8 @@ public class StoneGiantBoss : MonoBehaviour
 					bull.BombEffect(null);
 					this.m_bossBullList.Remove(bull);
 					this.m_nTotalGesturesCount++;
-					float num = (float)this.m_nTotalGesturesCount / (float)this.m_nMaxCount;
-					this.m_hp.localScale = new Vector3(1f - num, 1f, 1f);
+					float fHurtRate = (float)this.m_nTotalGesturesCount / this.m_nMaxCount;
+					this.m_hp.localScale = new Vector3(1f - fHurtRate, 1f, 1f);
 					if (this.m_nTotalGesturesCount == this.m_nMaxCount)
 					{
 						GameMgr.effectMgr.CreateBossDieEffect(base.transform, delegate
@@ -137,7 +132,7 @@ public class StoneGiantBoss : MonoBehaviour
 		else
 		{
 			this.m_fTotalTime += Time.deltaTime;
-			float num2 = this.m_fMoveDistance * this.m_fTotalTime / this.m_fMaxTime;
+			float fMoveY = this.m_fMoveDistance * this.m_fTotalTime / this.m_fMaxTime;
 			if (base.transform.localPosition.y >= 25f)
 			{
 				if (GameMgr.roleMgr.IsShield)
@@ -160,7 +155,7 @@ public class StoneGiantBoss : MonoBehaviour
 					}
 				}
 			}
-			base.transform.localPosition = new Vector3(0f, this.m_fMoveStartY + num2, 0f);
+			base.transform.localPosition = new Vector3(0f, this.m_fMoveStartY + fMoveY, 0f);
 			this.offsetY = 0f;
 			if (this.m_gestureslist.Count < 5)
 			{
@@ -228,13 +223,11 @@ public class StoneGiantBoss : MonoBehaviour
 		}
 		this.m_bIsLoadIconing = true;
 		GesturesData data;
-		bool bTag;
 		do
 		{
 			data = Utils.GetRandomGesturesData();
-			bTag = this.CheckIsMulti(data);
 		}
-		while (bTag);
+		while (this.CheckIsMulti(data));
 		yield return base.StartCoroutine(GameMgr.loadMgr.LoadBossGesturesIcon(data.resName, delegate(Sprite sp)
 		{
 			this.m_bIsLoadIconing = false;
@@ -242,10 +235,9 @@ public class StoneGiantBoss : MonoBehaviour
 			UnityEngine.Debug.LogError(this);
 			if (this != null)
 			{
-				GameObject gameObject = Utils.NewObject(this.m_stoneGiantGesturesObj, this.GetGesturesParent(), 0f);
-				StoneGiantGestures component = gameObject.GetComponent<StoneGiantGestures>();
-				component.SetGesturesInfo(data.id, sp);
-				this.m_gestureslist.Add(component);
+				StoneGiantGestures gestures = Utils.NewObject(this.m_stoneGiantGesturesObj, this.GetGesturesParent(), 0f).GetComponent<StoneGiantGestures>();
+				gestures.SetGesturesInfo(data.id, sp);
+				this.m_gestureslist.Add(gestures);
 				this.m_nCreateCount--;
 				this.m_nTotaLCount++;
 				if (this.m_nCreateCount > 0)
@@ -277,7 +269,7 @@ public class StoneGiantBoss : MonoBehaviour
 			this.m_gestureslist.Remove(stoneGiantGestures);
 		}
 		GameMgr.soundMgr.PlaySound(SoundType.strRemoveGestures);
-		this.m_fMoveStartY -= (float)(list.Count * 10);
+		this.m_fMoveStartY -= list.Count * 10;
 		if (this.m_bIsCanMove && this.m_nTotalGesturesCount >= this.m_nMaxCount && this.m_actDieCallBack != null)
 		{
 			GameMgr.soundMgr.PlaySound(SoundType.strStoneGiantBossDie);
@@ -289,11 +281,11 @@ public class StoneGiantBoss : MonoBehaviour
 		}
 		if (this.m_nTotalGesturesCount > 0)
 		{
-			float num = (float)this.m_nTotalGesturesCount / (float)this.m_nMaxCount;
+			float fHurtRate = (float)this.m_nTotalGesturesCount / this.m_nMaxCount;
 			UnityEngine.Debug.Log("m_nMaxCount = " + this.m_nMaxCount);
 			UnityEngine.Debug.Log("m_nTotalGesturesCount = " + this.m_nTotalGesturesCount);
-			UnityEngine.Debug.Log("x = " + num);
-			this.m_hp.localScale = new Vector3(1f - num, 1f, 1f);
+			UnityEngine.Debug.Log("x = " + fHurtRate);
+			this.m_hp.localScale = new Vector3(1f - fHurtRate, 1f, 1f);
 		}
 		else
 		{
@@ -303,15 +295,15 @@ public class StoneGiantBoss : MonoBehaviour
 
 	private bool CheckIsMulti(GesturesData data)
 	{
-		int num = 0;
+		int nSameCount = 0;
 		for (int i = 0; i < this.m_gestureslist.Count; i++)
 		{
 			if (this.m_gestureslist[i].Id == data.id)
 			{
-				num++;
+				nSameCount++;
 			}
 		}
-		return num > 2;
+		return nSameCount > 2;
 	}
 
 	public void SetDieCallBack(Action<bool> call)

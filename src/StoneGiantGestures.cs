@@ -3,10 +3,6 @@ using UnityEngine.UI;
 
 public class StoneGiantGestures : GesturesBase
 {
-	public StoneGiantGestures()
-	{
-	}
-
 	private void Awake()
 	{
 		this.m_icon = base.transform.GetChild(1).GetComponent<Image>();

@@ -41,10 +41,6 @@ public class TentacleBoss : MonoBehaviour
 
 	private float m_fTotalS;
 
-	public TentacleBoss()
-	{
-	}
-
 	private void Awake()
 	{
 		this.m_anima = base.transform.GetChild(0).GetComponent<SpriteAnimation>();
@@ -105,10 +101,9 @@ public class TentacleBoss : MonoBehaviour
 			GameMgr.soundMgr.PlaySound(SoundType.strShowTentacleBossGestures);
 			this.m_bIsLoadIconing = false;
 			UnityEngine.Debug.Log("创建ID = " + data.id);
-			GameObject gameObject = Utils.NewObject(this.m_tentacleGeturesObj, GameMgr.roleTrans, -1000f);
-			TentacleBossGestures component = gameObject.GetComponent<TentacleBossGestures>();
-			component.SetGesturesInfo(data.id, sp);
-			this.m_gesturesList.Add(component);
+			TentacleBossGestures gestures = Utils.NewObject(this.m_tentacleGeturesObj, GameMgr.roleTrans, -1000f).GetComponent<TentacleBossGestures>();
+			gestures.SetGesturesInfo(data.id, sp);
+			this.m_gesturesList.Add(gestures);
 		}));
 		yield break;
 	}

@@ -12,10 +12,6 @@ public class TentacleBossGestures : GesturesBase
 
 	private bool m_bIsLeft;
 
-	public TentacleBossGestures()
-	{
-	}
-
 	private void Awake()
 	{
 		this.m_icon = base.transform.GetChild(1).GetComponent<Image>();
@@ -23,7 +19,7 @@ public class TentacleBossGestures : GesturesBase
 		this.m_anima = base.transform.GetChild(0).GetComponent<SpriteAnimation>();
 		this.m_tweenPos = base.gameObject.GetComponent<LoTweenPosition>();
 		this.m_anima.Play(10f, -1f, -1, null);
-		float y = (float)Utils.GetRandom(-500, -688);
+		float y = Utils.GetRandom(-500, -688);
 		this.m_nSrack = Utils.GetRandom(0, 5);
 		if (this.m_nSrack > 2)
 		{
@@ -35,8 +31,8 @@ public class TentacleBossGestures : GesturesBase
 		}
 		float x = PropBase.horizontalPos[this.m_nSrack];
 		base.transform.localPosition = new Vector3(x, y);
-		this.m_tweenPos.duration = (float)Utils.GetRandom(3, 5);
-		this.m_tweenPos.onFinished = new Action(this.MoveFinished);
+		this.m_tweenPos.duration = Utils.GetRandom(3, 5);
+		this.m_tweenPos.onFinished = this.MoveFinished;
 		this.Move();
 	}
 
@@ -46,7 +42,6 @@ public class TentacleBossGestures : GesturesBase
 		{
 			return;
 		}
-		float x = 0f;
 		if (this.m_nSrack == 0)
 		{
 			this.m_nSrack = 4;
@@ -55,7 +50,7 @@ public class TentacleBossGestures : GesturesBase
 		{
 			this.m_nSrack = 0;
 		}
-		x = PropBase.horizontalPos[this.m_nSrack];
+		float x = PropBase.horizontalPos[this.m_nSrack];
 		this.m_tweenPos.From = base.transform.localPosition;
 		this.m_tweenPos.To = new Vector3(x, base.transform.localPosition.y + 800f);
 		this.m_tweenPos.Play();
