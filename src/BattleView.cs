@@ -16,7 +16,7 @@ public class BattleView : IViewTiny
     /// Filled in In() with one entry per child of m_tranEnergys, so that parent must have at most
     /// five children.
     /// </summary>
-    private GameObject[] lightEnergyLisht = new GameObject[5];
+    private GameObject[] lightEnergyList = new GameObject[5];
 
     private GameObject m_mapEffect;
 
@@ -45,7 +45,7 @@ public class BattleView : IViewTiny
         {
             // Each energy slot keeps its lit image as its first child; this is what gets toggled.
             GameObject obj = m_tranEnergys.GetChild(i).GetChild(0).gameObject;
-            lightEnergyLisht[i] = obj;
+            lightEnergyList[i] = obj;
         }
     }
 
@@ -81,11 +81,11 @@ public class BattleView : IViewTiny
         {
             if (GameMgr.gameMgr.m_nCollectEnergySphereCount >= i + 1)
             {
-                lightEnergyLisht[i].SetActive(true);
+                lightEnergyList[i].SetActive(true);
             }
             else
             {
-                lightEnergyLisht[i].SetActive(false);
+                lightEnergyList[i].SetActive(false);
             }
 
         }

@@ -28,7 +28,7 @@ public class BezierUtils
     /// <param name="endPoint">结束点</param>
     /// <param name="segmentNum">分段数量</param>
     /// <returns></returns>
-    public static Vector3[] GetBeizerList(Vector3 startPoint, Vector3 controlPoint, Vector3 endPoint, int segmentNum)
+    public static Vector3[] GetBezierList(Vector3 startPoint, Vector3 controlPoint, Vector3 endPoint, int segmentNum)
     {
         Vector3[] path = new Vector3[segmentNum];
 

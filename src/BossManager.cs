@@ -6,7 +6,7 @@ using UnityEngine;
 public class BossManager : MonoBehaviour
 {
     private StoneGiantBoss m_stoneBoss;
-    private TentacleBoss m_tentacBoss;
+    private TentacleBoss m_tentacleBoss;
 
     void Start()
     {
@@ -18,8 +18,8 @@ public class BossManager : MonoBehaviour
     {
         if (m_stoneBoss != null)
             m_stoneBoss.UpdateTime();
-        else if (m_tentacBoss != null)
-            m_tentacBoss.UpdateTime();
+        else if (m_tentacleBoss != null)
+            m_tentacleBoss.UpdateTime();
     }
 
     /// <summary>
@@ -66,17 +66,17 @@ public class BossManager : MonoBehaviour
         {
             m_stoneBoss.RemoveGestures(nId);
         }
-        else if (m_tentacBoss)
+        else if (m_tentacleBoss)
         {
-            m_tentacBoss.RemoveGestures(nId);
+            m_tentacleBoss.RemoveGestures(nId);
         }
     }
 
     public void RemoveGesturesByGestures(TentacleBossGestures gestures)
     {
-        if (m_tentacBoss)
+        if (m_tentacleBoss)
         {
-            m_tentacBoss.RemoveGestures(0, gestures);
+            m_tentacleBoss.RemoveGestures(0, gestures);
         }
     }
 
@@ -111,12 +111,12 @@ public class BossManager : MonoBehaviour
             Destroy(m_stoneBoss.gameObject);
             m_stoneBoss = null;
         }
-        else if (m_tentacBoss != null)
+        else if (m_tentacleBoss != null)
         {
-            m_tentacBoss.StopAllCoroutines();
-            m_tentacBoss.RemoveAllGestures();
-            Destroy(m_tentacBoss.gameObject);
-            m_tentacBoss = null;
+            m_tentacleBoss.StopAllCoroutines();
+            m_tentacleBoss.RemoveAllGestures();
+            Destroy(m_tentacleBoss.gameObject);
+            m_tentacleBoss = null;
         }
     }
 
@@ -133,23 +133,23 @@ public class BossManager : MonoBehaviour
     /// <summary>
     /// boss停止移动
     /// </summary>
-    public void PuaseBossMove()
+    public void PauseBossMove()
     {
-        if (m_tentacBoss != null)
+        if (m_tentacleBoss != null)
         {
-            m_tentacBoss.PuaseBossMove();
+            m_tentacleBoss.PauseBossMove();
         }
         else if (m_stoneBoss != null)
         {
-            m_stoneBoss.PuaseBossMove();
+            m_stoneBoss.PauseBossMove();
         }
     }
 
     public void Sprint()
     {
-        if (m_tentacBoss != null)
+        if (m_tentacleBoss != null)
         {
-            m_tentacBoss.Hurt();
+            m_tentacleBoss.Hurt();
         }
     }
 }

@@ -7,14 +7,14 @@ public class CollectPropManager : MonoBehaviour
 {
     private int m_nRandomBoxCount = 0;           // 掉落宝箱计数
     private int m_nCreateShieldCount = 0;        // 掉落护盾计数
-    private int m_nEnergyShpereRate = 30;        // 掉落能量球概率
+    private int m_nEnergySphereRate = 30;        // 掉落能量球概率
 
     // Use this for initialization
     void Start()
     {
         GameMgr.gameMgr.AddTimeTask(2, CreateGoldTimeTask);
         GameMgr.gameMgr.AddTimeTask(15, CreateGoldBoxTimeTask);
-        GameMgr.gameMgr.AddTimeTask(3, CreateEnertySphereTimeTask);
+        GameMgr.gameMgr.AddTimeTask(3, CreateEnergySphereTimeTask);
         GameMgr.gameMgr.AddTimeTask(10, AddEnergySphereRateTimeTask);
         GameMgr.gameMgr.AddTimeTask(10, CreateShieldTimeTask);
         GameMgr.gameMgr.AddTimeTask(10, CreateDoorTimeTask);
@@ -75,10 +75,10 @@ public class CollectPropManager : MonoBehaviour
     /// <summary>
     /// 掉落能量球计时任务
     /// </summary>
-    private void CreateEnertySphereTimeTask()
+    private void CreateEnergySphereTimeTask()
     {
         int nNum = Utils.GetRandom(0, 100);
-        if (nNum <= m_nEnergyShpereRate)
+        if (nNum <= m_nEnergySphereRate)
         {
             GameMgr.propMgr.CreatePropByPropId(PropType.nEnergySphere);
         }
@@ -89,8 +89,8 @@ public class CollectPropManager : MonoBehaviour
     /// </summary>
     private void AddEnergySphereRateTimeTask()
     {
-        m_nEnergyShpereRate += 5;
-        m_nEnergyShpereRate = Mathf.Min(m_nEnergyShpereRate, 40);
+        m_nEnergySphereRate += 5;
+        m_nEnergySphereRate = Mathf.Min(m_nEnergySphereRate, 40);
     }
 
     /// <summary>
@@ -142,7 +142,7 @@ public class CollectPropManager : MonoBehaviour
     {
         m_nRandomBoxCount = 0;
         // Reset sets the rate to 20, while a fresh instance starts it at 30.
-        m_nEnergyShpereRate = 20;
+        m_nEnergySphereRate = 20;
         m_nCreateShieldCount = 0;
     }
 }

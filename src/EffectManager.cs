@@ -55,12 +55,12 @@ public class EffectManager : MonoBehaviour
             GameObject go = Utils.NewObject(obj, GameMgr.uiTrans);
             bossAppearWarn = go;
             // The warning lives for 2 seconds; the method is named by string for Invoke, so
-            // renaming DestoryBossAppearWarn silently breaks this.
-            Invoke("DestoryBossAppearWarn", 2);
+            // renaming DestroyBossAppearWarn silently breaks this.
+            Invoke("DestroyBossAppearWarn", 2);
         }));
     }
 
-    public void DestoryBossAppearWarn()
+    public void DestroyBossAppearWarn()
     {
         // The callback runs only when a warning object exists, so a second call after cleanup does
         // nothing.

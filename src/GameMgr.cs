@@ -121,7 +121,7 @@ public class GameMgr : MonoBehaviour
     public bool m_bIsDrawLine;      // 是否画线
 
     private PointCloudGestures cloudGestures;
-    private GameObject fingerGertures;
+    private GameObject fingerGestures;
 
     [HideInInspector]
     public PlayerModel m_playerInfo;    // 玩家信息
@@ -160,9 +160,9 @@ public class GameMgr : MonoBehaviour
         m_shakeMap.shakeFps = 60;
         m_strAdsType = AdsType.strUnityAds;
         // Expects the gesture object as child 0, with PointCloudGestures on its own child 0.
-        fingerGertures = transform.GetChild(0).gameObject;
-        fingerGertures.SetActive(false);
-        cloudGestures = fingerGertures.transform.GetChild(0).GetComponent<PointCloudGestures>();
+        fingerGestures = transform.GetChild(0).gameObject;
+        fingerGestures.SetActive(false);
+        cloudGestures = fingerGestures.transform.GetChild(0).GetComponent<PointCloudGestures>();
         infoData = LDataInfoManager.Instance.GetDataByKey("1");
         mapTrans = GameObject.Find("Canvas/element/map").transform;
         propTrans = GameObject.Find("Canvas/element/prop").transform;
@@ -185,7 +185,7 @@ public class GameMgr : MonoBehaviour
         // The managers are added above before these callbacks are wired, since the callbacks
         // reference them.
         cloudGestures.SetCustomGestureCallBack(bossMgr.GesturesCallBack);
-        mapMgr.SetMapKeyPosCallBack(propMgr.HanlderProp);
+        mapMgr.SetMapKeyPosCallBack(propMgr.HandlerProp);
         // Every 10 game seconds the map move rate is raised; this task is reset but never removed
         // between runs.
         AddTimeTask(10, mapMgr.AddMapMoveRate);
@@ -210,7 +210,7 @@ public class GameMgr : MonoBehaviour
                 // The remainder is dropped rather than carried over, so each counted second lasts
                 // at least one full second, e.g. 1.016 s at 60 fps.
                 m_nTotalTime = 0;
-                CheckTimeTashCallBack();
+                CheckTimeTaskCallBack();
             }
         }
         mapMgr.UpdateTime();
@@ -219,7 +219,7 @@ public class GameMgr : MonoBehaviour
         bossMgr.UpdateTime();
     }
 
-    private void CheckTimeTashCallBack()
+    private void CheckTimeTaskCallBack()
     {
         for (int i = 0; i < timeTaskList.Count; i++)
         {
@@ -263,7 +263,7 @@ public class GameMgr : MonoBehaviour
         }
     }
 
-    public void PuaseTimeTaskByTaskName(string strTaskName, bool isPause = true)
+    public void PauseTimeTaskByTaskName(string strTaskName, bool isPause = true)
     {
         for (int i = 0; i < timeTaskList.Count; i++)
         {
@@ -284,7 +284,7 @@ public class GameMgr : MonoBehaviour
         PropBase prop = obj.GetComponent<PropBase>(); 
         // The checks run in order prop, bull, gestures, so a prop component takes precedence if
         // several are present.
-        TentacleBossGestures gesutures = obj.GetComponent<TentacleBossGestures>();
+        TentacleBossGestures gestures = obj.GetComponent<TentacleBossGestures>();
         BossBull bull = obj.GetComponent<BossBull>();
         if (prop != null)
         {
@@ -296,16 +296,16 @@ public class GameMgr : MonoBehaviour
             roleMgr.IsShield = false;
             bull.BackMove();
         }
-        else if(gesutures != null)
+        else if(gestures != null)
         {
             if (roleMgr.IsShield)
             {
                 roleMgr.IsShield = false;
-                bossMgr.RemoveGesturesByGestures(gesutures);
+                bossMgr.RemoveGesturesByGestures(gestures);
             }
             else if (roleMgr.IsSprint)
             {
-                bossMgr.RemoveGesturesByGestures(gesutures);
+                bossMgr.RemoveGesturesByGestures(gestures);
             }
             else if(roleMgr.Life > 1)
             {
@@ -440,13 +440,13 @@ public class GameMgr : MonoBehaviour
         BossDie(false);
         roleMgr.ResetData();
         mapMgr.ResetData();
-        propMgr.RomoveAllProp();
+        propMgr.RemoveAllProp();
         soundMgr.ResetData();
 
         // A gold map stay of the last run ends with it, and task countdowns restart from their
         // full period.
         RemoveTimeTask("goldScene");
-        PuaseTimeTaskByTaskName(TimeTaskKey.strBossManager, false);
+        PauseTimeTaskByTaskName(TimeTaskKey.strBossManager, false);
         ResetTimeTaskInfo();
     }
 
@@ -524,7 +524,7 @@ public class GameMgr : MonoBehaviour
         m_bIsStartGame = true;
         // Requires a prior GameStart, since m_uiBattleView is set only there.
         m_uiBattleView.ResetDatas();
-        propMgr.RomoveAllProp();
+        propMgr.RemoveAllProp();
         roleMgr.RoleSkill();
     }
 
@@ -541,8 +541,8 @@ public class GameMgr : MonoBehaviour
         set 
         {
             m_bIsGamePause = value;
-            propMgr.PuasePropMove();
-            bossMgr.PuaseBossMove();
+            propMgr.PausePropMove();
+            bossMgr.PauseBossMove();
         }
     }
 
@@ -591,7 +591,7 @@ public class GameMgr : MonoBehaviour
     private void EnterGoldSceneEffect()
     {
         // The boss timer is frozen for the whole gold map stay and resumed by GoldSceneOver.
-        PuaseTimeTaskByTaskName(TimeTaskKey.strBossManager);
+        PauseTimeTaskByTaskName(TimeTaskKey.strBossManager);
         uiMgr.ShowView(UIViewId.nWhiteScreenView, (view) => {
             WhiteScreenView tempView  = view as WhiteScreenView;
             tempView.AlphaIn(()=> {
@@ -601,8 +601,8 @@ public class GameMgr : MonoBehaviour
                 PlayCurMapBackgroundMusic();
                 mapMgr.ResetMapSprites(()=> {
                     Debug.Log("切换地图成功");
-                    propMgr.RomoveAllProp();
-                    tempView.AplphaOut(()=> {
+                    propMgr.RemoveAllProp();
+                    tempView.AlphaOut(()=> {
                         m_bIsGamePause = false;
                         uiMgr.DestroyView(UIViewId.nWhiteScreenView);
                     });
@@ -620,7 +620,7 @@ public class GameMgr : MonoBehaviour
     /// </summary>
     private void GoldSceneOver()
     {
-        PuaseTimeTaskByTaskName(TimeTaskKey.strBossManager, false);
+        PauseTimeTaskByTaskName(TimeTaskKey.strBossManager, false);
         Debug.Log("金币场景时间到了");
         RemoveTimeTask("goldScene");
         m_bIsGamePause = true;
@@ -631,8 +631,8 @@ public class GameMgr : MonoBehaviour
                 m_nCurMapId = m_nLastMapId;
                 PlayCurMapBackgroundMusic();
                 mapMgr.ResetMapSprites(()=> {
-                    propMgr.RomoveAllProp();
-                    tempView.AplphaOut(()=> {
+                    propMgr.RemoveAllProp();
+                    tempView.AlphaOut(()=> {
                         m_bIsGamePause = false;
                         uiMgr.DestroyView(UIViewId.nWhiteScreenView);
                     });
@@ -648,7 +648,7 @@ public class GameMgr : MonoBehaviour
     {
         Debug.LogError("boss 出现移除所有道具");
         m_bIsBossAppear = true;
-        propMgr.RomoveAllProp();
+        propMgr.RemoveAllProp();
         roleMgr.ResetPos();
         m_bIsDrawLine = false;
         // The boss type is always set to the gesture boss, so the drawing layer is always enabled
@@ -657,7 +657,7 @@ public class GameMgr : MonoBehaviour
         if (m_nBossType == BossType.nStoneGesures)
         {
             m_bIsDrawLine = true;
-            fingerGertures.SetActive(true);
+            fingerGestures.SetActive(true);
         }
     }
 
@@ -666,8 +666,8 @@ public class GameMgr : MonoBehaviour
     /// </summary>
     public void BossDie(bool isChangeMap = true)
     {
-        fingerGertures.SetActive(false);
-        fingerGertures.GetComponent<DrawLine>().ClearLine();
+        fingerGestures.SetActive(false);
+        fingerGestures.GetComponent<DrawLine>().ClearLine();
         if (isChangeMap)
         {
             effectMgr.ShowMapChangeEffect();
@@ -733,7 +733,7 @@ public class GameMgr : MonoBehaviour
             return;
         }
         effectMgr.ShowMapChangeEffect();
-        propMgr.RomoveAllProp();
+        propMgr.RemoveAllProp();
         this.ChangeMap();
     }
 
@@ -885,7 +885,7 @@ public class GameMgr : MonoBehaviour
         // the tween.
         if(bIsSprint)
         {
-            m_tweenMapScale.PlayFoward();
+            m_tweenMapScale.PlayForward();
             bossMgr.Sprint();
         }
         else

@@ -34,20 +34,20 @@ public class HttpManger : MonoBehaviour
 		routerArray[RequiseType.nPlayAdsSucceed] = "ads/playAdsSucceed";
 	}
 
-	private string GetUrlByRequestId(int nRequistId)
+	private string GetUrlByRequestId(int nRequestId)
 	{
-		string strUrl = strIp + strPort + routerArray[nRequistId];
+		string strUrl = strIp + strPort + routerArray[nRequestId];
 		return strUrl;
 	}
 
 	public void Login(Action<string> callBack)
 	{
-		StartCoroutine(LoginRequist(callBack));
+		StartCoroutine(LoginRequest(callBack));
 	}
 
-	private IEnumerator LoginRequist(Action<string> callBack)
+	private IEnumerator LoginRequest(Action<string> callBack)
 	{
-		Debug.LogError("LoginRequist login start.........");
+		Debug.LogError("LoginRequest login start.........");
 		string strUrl = GetUrlByRequestId(RequiseType.nLogin);
 		using (UnityWebRequest www = UnityWebRequest.Post(strUrl, GameMgr.gameMgr.m_playerInfo.GetNetData()))
 		{
@@ -64,7 +64,7 @@ public class HttpManger : MonoBehaviour
 				if (www.responseCode == 200)
 				{
 					string strReturn = SaveData.DecryptAES(www.downloadHandler.text);
-					Debug.LogError("LoginRequist login successed......... ");
+					Debug.LogError("LoginRequest login successed......... ");
 					Debug.LogError(strReturn);
 					PlayerModel player = JsonUtility.FromJson<PlayerModel>(strReturn);
 
@@ -86,17 +86,17 @@ public class HttpManger : MonoBehaviour
 
 	public void UpdateDataToServer(Action callBack)
 	{
-		StartCoroutine(UpdateDataToServerRequist(callBack));
+		StartCoroutine(UpdateDataToServerRequest(callBack));
 	}
 
-	private IEnumerator UpdateDataToServerRequist(Action callBack)
+	private IEnumerator UpdateDataToServerRequest(Action callBack)
 	{
 		if (GameMgr.gameMgr.m_playerInfo == null)
 		{
 			yield break;
 		}
 
-		Debug.LogError("UpdateDataToServerRequist update data start .........");
+		Debug.LogError("UpdateDataToServerRequest update data start .........");
 		string strUrl = GetUrlByRequestId(RequiseType.nUpdateInfo);
 		using (UnityWebRequest www = UnityWebRequest.Post(strUrl, GameMgr.gameMgr.m_playerInfo.GetNetData()))
 		{
@@ -113,7 +113,7 @@ public class HttpManger : MonoBehaviour
 				if (www.responseCode == 200)
 				{
 					string strReturn = SaveData.DecryptAES(www.downloadHandler.text);
-					Debug.LogError("UpdateDataToServerRequist update data start successed.........");
+					Debug.LogError("UpdateDataToServerRequest update data start successed.........");
 					Debug.LogError(strReturn);
 					callBack.Invoke();
 				}

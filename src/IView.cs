@@ -97,7 +97,7 @@ public class IView : MonoBehaviour
     protected void SceneFit(bool isFitWidth = true)
     {
         RectTransform rTran = transform.GetChild(0).GetComponent<RectTransform>();
-        rTran.sizeDelta = Utils.GetsizeDelta(isFitWidth);
+        rTran.sizeDelta = Utils.GetSizeDelta(isFitWidth);
     }
 
     public virtual void Language(System.Action call = null)

@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 
 /// <summary>
-/// 补间动画基类: Play/PlayFoward 从 From 到 To, PlayReverse 从 To 回到 From, 各自在延时之后开始。
+/// 补间动画基类: Play/PlayForward 从 From 到 To, PlayReverse 从 To 回到 From, 各自在延时之后开始。
 /// A tween runs while enabled: a play enables it and the end disables it; one that is enabled when
 /// its object starts plays at once. Reaching the end calls onFinished as it is at that moment.
 /// </summary>
@@ -66,10 +66,10 @@ public abstract class LoTweenBase : MonoBehaviour
 
     public void Play()
     {
-        PlayFoward();
+        PlayForward();
     }
 
-    public void PlayFoward(float delay = 0)
+    public void PlayForward(float delay = 0)
     {
         Begin(true, delay);
     }

@@ -19,7 +19,7 @@ public class LoadResManager : MonoBehaviour
 	private string m_strBossGesturesResPath = "games/Sprites/boss/sign/";
 
 	private string m_strUIResPath = "uiPanles/uiPrefabs/";
-	private string m_strUISpirtePath = "uiPanles/uiSprites/";
+	private string m_strUISpritePath = "uiPanles/uiSprites/";
 
 	public IEnumerator LoadAsync(string strPath, string strName, Action<GameObject> callBack)
 	{
@@ -113,6 +113,6 @@ public class LoadResManager : MonoBehaviour
 
 	public IEnumerator LoadUISpriteAsync(string strName, Action<Sprite> callBack)
 	{
-		yield return StartCoroutine(LoadImageAsync(m_strUISpirtePath, strName, callBack));
+		yield return StartCoroutine(LoadImageAsync(m_strUISpritePath, strName, callBack));
 	}
 }

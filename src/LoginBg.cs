@@ -8,6 +8,6 @@ public class LoginBg : MonoBehaviour
     void Awake()
     {
         RectTransform rTran = transform.GetComponent<RectTransform>();
-        rTran.sizeDelta = Utils.GetsizeDelta(false);
+        rTran.sizeDelta = Utils.GetSizeDelta(false);
     }
 }

@@ -68,7 +68,7 @@ public class MapManager : MonoBehaviour
 	public void StartSprint()
 	{
 		GameMgr.soundMgr.PlayNewSound(SoundType.strPropRoleSprint);
-		m_moveFront.AddSpeed(SptintEnd);
+		m_moveFront.AddSpeed(SprintEnd);
 		m_moveMiddle.AddSpeed(null);
 	}
 
@@ -86,7 +86,7 @@ public class MapManager : MonoBehaviour
 	/*-----------------------------------------------根据角色技能等级改变地图加速持续时间-------------------------------------*/
     public void SetAddSpeedDuringTime()
     {
-		int addSpeedTime = GameMgr.roleSkillMgr.GetAddSpeedDruingTimeRate();
+		int addSpeedTime = GameMgr.roleSkillMgr.GetAddSpeedDuringTimeRate();
 		InfoData data = GameMgr.infoData;
 		m_moveMiddle.SetMapMoveInfo(data.moveSpeed * 0.5f, data.addMoveDuringTime, data.addMoveMaxDuringTime + addSpeedTime * 2, data.addMoveSpeed * 0.5f);
 		m_moveFront.SetMapMoveInfo(data.moveSpeed, data.addMoveDuringTime, data.addMoveMaxDuringTime + addSpeedTime * 2, data.addMoveSpeed);
@@ -113,7 +113,7 @@ public class MapManager : MonoBehaviour
 	}
 
 	//设置冲刺结束的回调
-	private void SptintEnd()
+	private void SprintEnd()
 	{
 		GameMgr.roleMgr.IsSprint = false;
 	}
@@ -128,7 +128,7 @@ public class MapManager : MonoBehaviour
 			Image image = m_mapBackGround.transform.GetChild(0).gameObject.GetComponent<Image>();
 			image.overrideSprite = sp;
 			RectTransform rect = image.transform.GetComponent<RectTransform>();
-			rect.sizeDelta = Utils.GetsizeDelta();
+			rect.sizeDelta = Utils.GetSizeDelta();
 			Debug.Log("tempData.background = "+tempData.background);
 		});
 

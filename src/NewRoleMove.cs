@@ -4,10 +4,10 @@ using System;
 public class NewRoleMove : MonoBehaviour
 {
     private float m_fOffsetY = 130f;    //每次移动的偏移量
-    private float m_fFfitOffsetY = 50f;   //修正后的偏移量
+    private float m_fFitOffsetY = 50f;   //修正后的偏移量
 
     private bool isAutoFitLeft = false; //自动矫正 往左
-    private bool m_isAutoFitRifht = false;  //自动矫正 往右
+    private bool m_isAutoFitRight = false;  //自动矫正 往右
 
     private int curPathIndex = 0;                   //当前曲线运动下标
     private int curRoadIndex = 2;                   //当前隧道下标
@@ -16,7 +16,7 @@ public class NewRoleMove : MonoBehaviour
     public bool isDroping = true;
     public Canvas m_uiCanvas;
     private bool m_bIsPress = false;            //是否按下屏幕
-    private Vector2 m_v2SstartTouchPos;         //按下屏幕的触点
+    private Vector2 m_v2StartTouchPos;         //按下屏幕的触点
 
     private Vector3[] array = new Vector3[0];   //辅助曲线运动的点
     private float m_fDropSpeed = 500f;          //下降速度
@@ -66,7 +66,7 @@ public class NewRoleMove : MonoBehaviour
         {
             m_bIsPress = true;
             
-            if(RectTransformUtility.ScreenPointToLocalPointInRectangle(m_uiCanvas.transform as RectTransform, Input.mousePosition, m_uiCanvas.worldCamera, out m_v2SstartTouchPos))
+            if(RectTransformUtility.ScreenPointToLocalPointInRectangle(m_uiCanvas.transform as RectTransform, Input.mousePosition, m_uiCanvas.worldCamera, out m_v2StartTouchPos))
             {
                 
             }
@@ -86,7 +86,7 @@ public class NewRoleMove : MonoBehaviour
                 
             }
             //上滑加速
-            if (mousePos.y < m_v2SstartTouchPos.y && (m_v2SstartTouchPos.y - mousePos.y) >= 100 )
+            if (mousePos.y < m_v2StartTouchPos.y && (m_v2StartTouchPos.y - mousePos.y) >= 100 )
             {
                 if(actSprint != null)
                 {
@@ -95,9 +95,9 @@ public class NewRoleMove : MonoBehaviour
                    
             }else
             {
-                if(Mathf.Abs(mousePos.x - m_v2SstartTouchPos.x) >= 150)
+                if(Mathf.Abs(mousePos.x - m_v2StartTouchPos.x) >= 150)
                 {
-                    if (mousePos.x <m_v2SstartTouchPos.x)
+                    if (mousePos.x <m_v2StartTouchPos.x)
                     {
 
                         RoleJumpTop(true);
@@ -106,7 +106,7 @@ public class NewRoleMove : MonoBehaviour
                     {
                         RoleJumpTop(false);
                     }
-                    m_v2SstartTouchPos = mousePos;
+                    m_v2StartTouchPos = mousePos;
                     
                 }
             }
@@ -155,7 +155,7 @@ public class NewRoleMove : MonoBehaviour
         float tPos = horizontalPos[curRoadIndex];
         float tY = this.transform.localPosition.y + offsetY;
         Vector3 p2 = new Vector3((this.transform.localPosition.x + tPos) * 0.5f, tY, 0);
-        array = BezierUtils.GetBeizerList(this.transform.localPosition, p2, new Vector3(tPos, tY, 0), nCollectPosCount);
+        array = BezierUtils.GetBezierList(this.transform.localPosition, p2, new Vector3(tPos, tY, 0), nCollectPosCount);
         curPathIndex = 0;
         m_isCanDrop = true;
     }
@@ -181,10 +181,10 @@ public class NewRoleMove : MonoBehaviour
         }
     }
 
-    public void SetRoleMoveInfo(float fOffsetY,float fFfitOffsetY,float fDropSpeed)
+    public void SetRoleMoveInfo(float fOffsetY,float fFitOffsetY,float fDropSpeed)
     {
         m_fOffsetY = fOffsetY;
-        m_fFfitOffsetY = fFfitOffsetY;
+        m_fFitOffsetY = fFitOffsetY;
         m_fDropSpeed = fDropSpeed;
     }
 

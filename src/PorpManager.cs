@@ -14,7 +14,7 @@ public class PorpManager : MonoBehaviour
 	{
 	}
 
-	public void HanlderProp()
+	public void HandlerProp()
 	{
 		if (GameMgr.gameMgr.m_bIsBossAppear) 
 		{
@@ -144,7 +144,7 @@ public class PorpManager : MonoBehaviour
 		}
 	}
 
-	public void RomoveAllProp()
+	public void RemoveAllProp()
 	{
 		PropBase[] itemList = m_propList.ToArray ();
 		for (int i = 0; i < itemList.Length; i++) 
@@ -188,7 +188,7 @@ public class PorpManager : MonoBehaviour
 		}
 	}
 
-	public void PuasePropMove()
+	public void PausePropMove()
 	{
 		PropBase[] itemList = m_propList.ToArray ();
 		for (int i = 0; i < itemList.Length; i++) 

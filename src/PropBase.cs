@@ -12,7 +12,7 @@ public class PropBase : MonoBehaviour
     protected Animations m_anima;
     protected BoxCollider2D m_boxCollider;
 
-    private float m_fInitSizeWidht;
+    private float m_fInitSizeWidth;
     private float m_fInitSizeHeight;
 
     protected PropData m_data;
@@ -23,7 +23,7 @@ public class PropBase : MonoBehaviour
     protected Rect m_collisionRect;
 
     protected int m_nSrack;
-    private bool m_bIsAlreadyShowShowScoreEffect;
+    private bool m_bIsAlreadyShowScoreEffect;
 
     // 加分技能标志
     private bool m_bIsShowScoreEffectTag = true;
@@ -41,12 +41,12 @@ public class PropBase : MonoBehaviour
 
     protected void ResetBoxColliderSize()
     {
-        m_boxCollider.size = new Vector2(m_fInitSizeWidht, m_fInitSizeHeight);
+        m_boxCollider.size = new Vector2(m_fInitSizeWidth, m_fInitSizeHeight);
     }
 
-    protected void ChangeBoxBoxColliderSize(float width, float heitht)
+    protected void ChangeBoxColliderSize(float width, float height)
     {
-        m_boxCollider.size = new Vector2(width, heitht);
+        m_boxCollider.size = new Vector2(width, height);
     }
 
     public virtual void InitPorpInfo(PropData data, int srack, float fOffsetY)
@@ -80,7 +80,7 @@ public class PropBase : MonoBehaviour
         // The rect is centred on the local position and uses the size saved in Init, not the
         // collider's current size. For example, x = 159.6 with width 100 gives a left edge of
         // 109.6.
-        m_collisionRect = new Rect(transform.localPosition.x - m_fInitSizeWidht * 0.5f, transform.localPosition.y - m_fInitSizeHeight * 0.5f, m_fInitSizeWidht, m_fInitSizeHeight);
+        m_collisionRect = new Rect(transform.localPosition.x - m_fInitSizeWidth * 0.5f, transform.localPosition.y - m_fInitSizeHeight * 0.5f, m_fInitSizeWidth, m_fInitSizeHeight);
     }
 
     public Rect GetCollisionRect()
@@ -126,10 +126,10 @@ public class PropBase : MonoBehaviour
         set { m_bIsShowScoreEffectTag = value; }
     }
 
-    public bool IsAlreadyShowShowScoreEffect
+    public bool IsAlreadyShowScoreEffect
     {
-        get { return m_bIsAlreadyShowShowScoreEffect; }
-        set { m_bIsAlreadyShowShowScoreEffect = value; }
+        get { return m_bIsAlreadyShowScoreEffect; }
+        set { m_bIsAlreadyShowScoreEffect = value; }
     }
 
     public bool IsDodgeRewardGoldTag
@@ -148,7 +148,7 @@ public class PropBase : MonoBehaviour
         // AddComponent runs on every call, so a second Init adds a second Animations component.
         m_anima = gameObject.AddComponent<Animations>();
         m_boxCollider = gameObject.GetComponent<BoxCollider2D>();
-        m_fInitSizeWidht = m_boxCollider.size.x;
+        m_fInitSizeWidth = m_boxCollider.size.x;
         m_fInitSizeHeight = m_boxCollider.size.y;
     }
 

@@ -39,7 +39,7 @@ public class PropmtView : IViewTiny
         m_tweenPos.onFinished = null;
         m_tweenPos.From = m_tweenPos.transform.localPosition;
         m_tweenPos.To = m_tweenPos.transform.localPosition + new Vector3(0f, 300f, 0f);
-        m_tweenPos.PlayFoward(1f);
+        m_tweenPos.PlayForward(1f);
     }
 
     private void TweenAlphaFinished()

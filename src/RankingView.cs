@@ -28,8 +28,8 @@ public class RankingView : IViewTiny
 
     private int curTag;
 
-    private bool m_bNormaLRequestTag;
-    private bool m_bchallengerRequestTag;
+    private bool m_bNormalRequestTag;
+    private bool m_bChallengerRequestTag;
 
     private List<PlayerModel> m_normalList = new List<PlayerModel>();
     private List<PlayerModel> m_challengerList = new List<PlayerModel>();
@@ -46,14 +46,14 @@ public class RankingView : IViewTiny
             GameMgr.soundMgr.PlaySound(SoundType.strClickButton);
 
             Debug.Log("m_btnNormal");
-            SetRankingItems(1, ref m_bNormaLRequestTag);
+            SetRankingItems(1, ref m_bNormalRequestTag);
         });
 
         m_btnChallenge.onClick.AddListener(delegate {
             GameMgr.soundMgr.PlaySound(SoundType.strClickButton);
 
             Debug.Log("m_btnChallenge");
-            SetRankingItems(2, ref m_bchallengerRequestTag);
+            SetRankingItems(2, ref m_bChallengerRequestTag);
         });
     }
 
@@ -65,7 +65,7 @@ public class RankingView : IViewTiny
 
         m_nViewId = UIViewId.nRankingView;
 
-        SetRankingItems(1, ref m_bNormaLRequestTag);
+        SetRankingItems(1, ref m_bNormalRequestTag);
     }
 
     /// <summary>
@@ -74,36 +74,36 @@ public class RankingView : IViewTiny
     public override void Hide()
     {
         base.Hide();
-        m_bNormaLRequestTag = false;
-        m_bchallengerRequestTag = false;
+        m_bNormalRequestTag = false;
+        m_bChallengerRequestTag = false;
         curTag = 0;
         m_normalList.Clear();
         m_challengerList.Clear();
     }
 
-    private void SetRankingItems(int nTag, ref bool bRquestTag)
+    private void SetRankingItems(int nTag, ref bool bRequestTag)
     {
         // Pressing the tab that is already selected does nothing.
         if (curTag == nTag) return;
         curTag = nTag;
 
-        string strTyoe = "normal";
+        string strType = "normal";
         if (nTag == 1) {
-            strTyoe = "normal";
+            strType = "normal";
             m_objSelectTag.transform.localPosition = m_btnNormal.transform.localPosition;
             m_textSelfRanking.text = GameMgr.gameMgr.m_playerInfo.normalMaxScore.ToString();
         } else {
-            strTyoe = "challenger";
+            strType = "challenger";
             m_textSelfRanking.text = GameMgr.gameMgr.m_playerInfo.challengerMaxScore.ToString();
             m_objSelectTag.transform.localPosition = m_btnChallenge.transform.localPosition;
         }
 
-        if (!bRquestTag) {
+        if (!bRequestTag) {
             Debug.Log("请求排行榜信息。。。。。。。。。。。。。。。。。。");
             // The response callback fills the list, and redraws only if its tab is still selected.
-            GameMgr.httpMgr.RankingInfo(strTyoe, delegate (List<PlayerModel> list) {
+            GameMgr.httpMgr.RankingInfo(strType, delegate (List<PlayerModel> list) {
                 Debug.Log("返回排行榜信息。。。。。。。。。。。。。。。。。。list.Count = " + list.Count);
-                if (strTyoe == "normal") {
+                if (strType == "normal") {
                     m_normalList = list;
                     if (curTag == nTag) ResetItemInfo(nTag, m_normalList);
                 } else {
@@ -113,9 +113,9 @@ public class RankingView : IViewTiny
             });
             // Set right after sending the request, so a failed or pending request is not retried
             // until the view is hidden.
-            bRquestTag = true;
+            bRequestTag = true;
         } else {
-            if (strTyoe == "normal") {
+            if (strType == "normal") {
                 ResetItemInfo(curTag, m_normalList);
             } else {
                 ResetItemInfo(curTag, m_challengerList);

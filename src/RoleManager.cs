@@ -15,7 +15,7 @@ public class RoleManager : MonoBehaviour
 	private GameObject m_role;
 	private RoleMove m_roleMove;
 	private bool m_bIsPress = false;
-	private Vector2 m_v2SstartTouchPos;
+	private Vector2 m_v2StartTouchPos;
 	Vector3 velocity = Vector3.zero;
 
 	private int m_nDropAnima = 1;
@@ -55,18 +55,18 @@ public class RoleManager : MonoBehaviour
 		}
 		if (Input.GetMouseButtonDown (0)) {
 			m_bIsPress = true;
-			if (RectTransformUtility.ScreenPointToLocalPointInRectangle (Utils.myCanvas.transform as RectTransform, Input.mousePosition, Utils.myCanvas.worldCamera, out m_v2SstartTouchPos)) {
+			if (RectTransformUtility.ScreenPointToLocalPointInRectangle (Utils.myCanvas.transform as RectTransform, Input.mousePosition, Utils.myCanvas.worldCamera, out m_v2StartTouchPos)) {
 			}
 		} else if (Input.GetMouseButtonUp (0)) {
 
-			if (RectTransformUtility.ScreenPointToLocalPointInRectangle (Utils.myCanvas.transform as RectTransform, Input.mousePosition, Utils.myCanvas.worldCamera, out m_v2SstartTouchPos)) {
+			if (RectTransformUtility.ScreenPointToLocalPointInRectangle (Utils.myCanvas.transform as RectTransform, Input.mousePosition, Utils.myCanvas.worldCamera, out m_v2StartTouchPos)) {
 			}
 			m_bIsPress = false;
 		}
 
 		Vector2 localPos2;
 		if (Input.GetMouseButton (0) && RectTransformUtility.ScreenPointToLocalPointInRectangle (Utils.myCanvas.transform as RectTransform, Input.mousePosition, Utils.myCanvas.worldCamera, out localPos2)) {
-			Vector3 offset = m_v2SstartTouchPos - localPos2;
+			Vector3 offset = m_v2StartTouchPos - localPos2;
 			float offsetX = offset.x * m_fMoveSpeedX;
 			if (m_roleMove == null) {
 				return;
@@ -78,12 +78,12 @@ public class RoleManager : MonoBehaviour
 				curX = PropBase.horizontalPos [0];
 			}
 
-			if (localPos2.y < m_v2SstartTouchPos.y && m_v2SstartTouchPos.y - localPos2.y >= 50) {
-				m_v2SstartTouchPos = localPos2;
+			if (localPos2.y < m_v2StartTouchPos.y && m_v2StartTouchPos.y - localPos2.y >= 50) {
+				m_v2StartTouchPos = localPos2;
 				RoleSprint ();
 			} else {
 				m_roleMove.transform.localPosition = Vector3.SmoothDamp (m_roleMove.transform.localPosition, new Vector3 (curX, 400, 0), ref velocity, 0.1f);
-				m_v2SstartTouchPos = localPos2;
+				m_v2StartTouchPos = localPos2;
 			}
 		}
 	}
@@ -141,9 +141,9 @@ public class RoleManager : MonoBehaviour
 			{
 				 m_bIsShieldTag = value;
 				if (m_bIsShieldTag) {
-					StartCoroutine (GameMgr.loadMgr.LoadEffectAsync ("shieldUseEffect", (GameObject effctObj) =>
+					StartCoroutine (GameMgr.loadMgr.LoadEffectAsync ("shieldUseEffect", (GameObject effectObj) =>
 						{
-							m_objShieldEffect = Utils.NewObject(effctObj , m_roleMove.transform , 0);
+							m_objShieldEffect = Utils.NewObject(effectObj , m_roleMove.transform , 0);
 							SpriteAnimation ani = m_objShieldEffect.GetComponent<SpriteAnimation> ();
 							ani.Play (10, -1, -1);
 
@@ -154,10 +154,10 @@ public class RoleManager : MonoBehaviour
 					if (m_objShieldEffect != null) {
 						UnityEngine.Object.Destroy (m_objShieldEffect);
 						m_objShieldEffect = null;
-						StartCoroutine (GameMgr.loadMgr.LoadEffectAsync ("Shieldbroken", (GameObject effctObj) =>
+						StartCoroutine (GameMgr.loadMgr.LoadEffectAsync ("Shieldbroken", (GameObject effectObj) =>
 							{
 								
-							GameObject shieldbroken = Utils.NewObject(effctObj , m_roleMove.transform , 0);
+							GameObject shieldbroken = Utils.NewObject(effectObj , m_roleMove.transform , 0);
 							SpriteAnimation ani = shieldbroken.GetComponent<SpriteAnimation> ();
 							ani.Play (10, -1, 1 , () =>
 								{

@@ -18,7 +18,7 @@ public class RoleMove : MonoBehaviour
 
     private int curRoadIndex = 2;
     private bool isAutoFitLeft;
-    private bool m_isAutoFitRifht;
+    private bool m_isAutoFitRight;
     private Vector3[] array = new Vector3[0];
     private int curPathIndex = 0;
     private bool m_isCanDrop = true;
@@ -26,10 +26,10 @@ public class RoleMove : MonoBehaviour
     public Camera m_uiCamera;
     public Canvas m_uiCanvas;
 
-    private Vector2 m_v2SstartTouchPos;
+    private Vector2 m_v2StartTouchPos;
     private bool m_bIsPress;
     private float m_fOffsetY = 130f;
-    private float m_fFfitOffsetY = 50;
+    private float m_fFitOffsetY = 50;
 
     public float m_fDropSpeed = 500;
 
@@ -52,7 +52,7 @@ public class RoleMove : MonoBehaviour
     {
         isDroping = false;
         isAutoFitLeft = false;
-        m_isAutoFitRifht = false;
+        m_isAutoFitRight = false;
         // Pushing past an edge lane keeps the player in that lane, sets the matching auto-fit flag
         // and builds no new path.
         if (ifLeft)
@@ -71,7 +71,7 @@ public class RoleMove : MonoBehaviour
             if (curRoadIndex > 4)
             {
                 curRoadIndex = 4;
-                m_isAutoFitRifht = true;
+                m_isAutoFitRight = true;
                 return;
             }            
         }
@@ -92,7 +92,7 @@ public class RoleMove : MonoBehaviour
         float indexPosY = transform.localPosition.y + offsetY;
 
         Vector3 indexHelper = new Vector3((transform.localPosition.x + indexPosX) * 0.5f, indexPosY, 0);
-        array = BezierUtils.GetBeizerList(transform.localPosition, indexHelper, new Vector3(indexPosX, indexPosY, 0), nCollectPosCount);
+        array = BezierUtils.GetBezierList(transform.localPosition, indexHelper, new Vector3(indexPosX, indexPosY, 0), nCollectPosCount);
 
         // Restarting at index 0 means a new jump replaces any path that has not finished.
         curPathIndex = 0;
@@ -104,10 +104,10 @@ public class RoleMove : MonoBehaviour
 
     }
 
-    public void SetRoleMoveInfo(float fOffsetY, float fFfitOffsetY, float fDropSpeed)
+    public void SetRoleMoveInfo(float fOffsetY, float fFitOffsetY, float fDropSpeed)
     {
         m_fOffsetY = fOffsetY;
-        m_fFfitOffsetY = fFfitOffsetY;
+        m_fFitOffsetY = fFitOffsetY;
         m_fDropSpeed = fDropSpeed;
     }
 

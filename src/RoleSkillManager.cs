@@ -73,7 +73,7 @@ public class RoleSkillManager : MonoBehaviour
 		return (int)(nAddRate * nGold);
 	}
 
-	public int GetAddSpeedDruingTimeRate()
+	public int GetAddSpeedDuringTimeRate()
 	{
 		if (m_roleData.skillId == SkillType.Skill_1005) {
 			return (int)LDataSkillupgradeManager.Instance.GetDataByKey (SkillType.Skill_1005.ToString ()).value;

@@ -7,15 +7,15 @@ using LoGameFrame;
 public class SkeletonProp : PropBase
 {
 
-    private int m_nWaring = 1;
+    private int m_nWarning = 1;
     private int m_nAttack = 0;
 
     private Vector3 m_nLaunchBulletStartPos;
     private Vector3 m_nLaunchBulletEndPos;
 
-    private void Waring()
+    private void Warning()
     {
-        m_anima.PlayAnima(m_nWaring, true, 10f, -1f, -1, null);
+        m_anima.PlayAnima(m_nWarning, true, 10f, -1f, -1, null);
         // The attack starts one second before earlywarningTime, so that value must be at least 1
         // for the delay not to go negative.
         Invoke("Attack", m_data.earlywarningTime - 1f);
@@ -26,7 +26,7 @@ public class SkeletonProp : PropBase
         // A pause or game over skips this attack; the warning starts again for the next one.
         if (GameMgr.gameMgr.m_bIsGameOver || GameMgr.gameMgr.m_bIsGamePause)
         {
-            Waring();
+            Warning();
             return;
         }
         GameMgr.soundMgr.PlaySound(m_data.attackSound);
@@ -60,7 +60,7 @@ public class SkeletonProp : PropBase
             m_nLaunchBulletEndPos = new Vector3(-292f, fOffsetY + 50);
         }
         ResetCollisionRect();
-        Waring();
+        Warning();
     }
 
     private void FrameCallBack(int index)
@@ -81,7 +81,7 @@ public class SkeletonProp : PropBase
         }
         else if (index == 4)
         {
-            Waring();
+            Warning();
         }
     }
 }

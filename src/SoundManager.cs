@@ -4,7 +4,7 @@ using System.Collections;
 public class SoundManager : MonoBehaviour
 {
     private AudioSource audio;
-    private bool isFirstPaly;
+    private bool isFirstPlay;
     private Hashtable sounds = new Hashtable();
     private string backSoundName = string.Empty;
     public bool m_bIsCanPlaySound = true;
@@ -18,7 +18,7 @@ public class SoundManager : MonoBehaviour
         {
             audio = gameObject.AddComponent<AudioSource>();
         }
-        isFirstPaly = false;
+        isFirstPlay = false;
 
     }
     private void Add(string key, AudioClip value)
@@ -76,7 +76,7 @@ public class SoundManager : MonoBehaviour
             audio.loop = true;
             audio.clip = LoadAudioClip(name);
             audio.Play();
-            isFirstPaly = true;
+            isFirstPlay = true;
         }else
         {
             audio.Stop();
@@ -104,7 +104,7 @@ public class SoundManager : MonoBehaviour
                 audio.UnPause();
             }        
         }
-        if(isPause == false && isFirstPaly == false)
+        if(isPause == false && isFirstPlay == false)
         {
             PlayBacksound(backSoundName, true);
         }

@@ -7,14 +7,14 @@ using LoGameFrame;
 public class Spider : PropBase
 {
 
-    private int m_nWaring = 0;
+    private int m_nWarning = 0;
 
     private Vector3 m_nLaunchBulletStartPos;
     private Vector3 m_nLaunchBulletEndPos;
 
-    private void Waring()
+    private void Warning()
     {
-        m_anima.PlayAnima(m_nWaring, true, 10f, -1f, -1, null);
+        m_anima.PlayAnima(m_nWarning, true, 10f, -1f, -1, null);
         // The first attack fires at once and then repeats every earlywarningTime seconds. A pause
         // only skips a shot; it does not stop the repeating.
         InvokeRepeating("Attack", 0, m_data.earlywarningTime);
@@ -60,6 +60,6 @@ public class Spider : PropBase
             m_nLaunchBulletStartPos = new Vector3(348f, fOffsetY);
             m_nLaunchBulletEndPos = new Vector3(-398f, fOffsetY);
         }
-        Waring();
+        Warning();
     }
 }

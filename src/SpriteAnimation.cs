@@ -42,7 +42,7 @@ public class SpriteAnimation : MonoBehaviour
         {
             return;
         }
-        if (Puase)
+        if (Pause)
         {
             return;
         }
@@ -95,7 +95,7 @@ public class SpriteAnimation : MonoBehaviour
             }
         }
     }
-    public bool Puase
+    public bool Pause
     {
         set
         {

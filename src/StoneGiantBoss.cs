@@ -17,7 +17,7 @@ public class StoneGiantBoss : MonoBehaviour
 
 	private GameObject m_stoneGiantGesturesObj;
 
-	private int m_nTotaLCount;
+	private int m_nTotalCount;
 
 	private List<Transform> m_tranList = new List<Transform>();
 
@@ -45,9 +45,9 @@ public class StoneGiantBoss : MonoBehaviour
 
 	private bool m_bIsLoadIconing;
 
-	private float m_fTotalTime1;
+	private float m_fSecondTime;
 
-	private int m_fTotalTimes;
+	private int m_nSecondCount;
 
 	private float m_fMaxTime = 15f;
 
@@ -73,12 +73,12 @@ public class StoneGiantBoss : MonoBehaviour
 		}
 		if (GameMgr.gameMgr.m_nBossType == BossType.nStonePingPong)
 		{
-			this.m_fTotalTime1 += Time.deltaTime;
-			if (this.m_fTotalTime1 >= 1f)
+			this.m_fSecondTime += Time.deltaTime;
+			if (this.m_fSecondTime >= 1f)
 			{
-				this.m_fTotalTime1 = 0f;
-				this.m_fTotalTimes++;
-				if (this.m_fTotalTimes % 3 == 0)
+				this.m_fSecondTime = 0f;
+				this.m_nSecondCount++;
+				if (this.m_nSecondCount % 3 == 0)
 				{
 					this.tempCreate = false;
 					PropData dataByKey = LDataPropManager.Instance.GetDataByKey("21");
@@ -212,7 +212,7 @@ public class StoneGiantBoss : MonoBehaviour
 		{
 			yield break;
 		}
-		if (this.m_nTotaLCount >= this.m_nMaxCount)
+		if (this.m_nTotalCount >= this.m_nMaxCount)
 		{
 			yield break;
 		}
@@ -239,7 +239,7 @@ public class StoneGiantBoss : MonoBehaviour
 				gestures.SetGesturesInfo(data.id, sp);
 				this.m_gestureslist.Add(gestures);
 				this.m_nCreateCount--;
-				this.m_nTotaLCount++;
+				this.m_nTotalCount++;
 				if (this.m_nCreateCount > 0)
 				{
 					base.StartCoroutine(this.CreateGestures());
@@ -316,7 +316,7 @@ public class StoneGiantBoss : MonoBehaviour
 		this.m_actRoleDieCallBack = call;
 	}
 
-	public void PuaseBossMove()
+	public void PauseBossMove()
 	{
 		for (int i = 0; i < this.m_bossBullList.Count; i++)
 		{

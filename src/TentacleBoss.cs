@@ -7,7 +7,7 @@ public class TentacleBoss : MonoBehaviour
 {
 	private LoTweenPosition m_tweenPos;
 
-	private bool m_bIsMoveing = true;
+	private bool m_bIsMoving = true;
 
 	private List<TentacleBossGestures> m_gesturesList = new List<TentacleBossGestures>();
 
@@ -17,7 +17,7 @@ public class TentacleBoss : MonoBehaviour
 
 	private Action m_actRoleDieCallBack;
 
-	private GameObject m_tentacleGeturesObj;
+	private GameObject m_tentacleGesturesObj;
 
 	private Transform m_hp;
 
@@ -33,7 +33,7 @@ public class TentacleBoss : MonoBehaviour
 
 	private int m_nTotalCreateGesturesCount;
 
-	private int m_nTotalGesturesCcount;
+	private int m_nTotalGesturesCount;
 
 	private int m_nTotalRemoveGesturesCount;
 
@@ -50,7 +50,7 @@ public class TentacleBoss : MonoBehaviour
 
 	public void UpdateTime()
 	{
-		if (this.m_bIsMoveing)
+		if (this.m_bIsMoving)
 		{
 			return;
 		}
@@ -76,10 +76,10 @@ public class TentacleBoss : MonoBehaviour
 		this.m_nTotalRemoveGesturesCount = 0;
 		this.m_tweenPos.onFinished = delegate()
 		{
-			this.m_bIsMoveing = false;
+			this.m_bIsMoving = false;
 			GameMgr.loadMgr.LoadBossGestures("tentacleGetures", delegate(GameObject obj)
 			{
-				this.m_tentacleGeturesObj = obj;
+				this.m_tentacleGesturesObj = obj;
 				if (this != null)
 				{
 					base.StartCoroutine(this.CreateGestures());
@@ -101,7 +101,7 @@ public class TentacleBoss : MonoBehaviour
 			GameMgr.soundMgr.PlaySound(SoundType.strShowTentacleBossGestures);
 			this.m_bIsLoadIconing = false;
 			UnityEngine.Debug.Log("创建ID = " + data.id);
-			TentacleBossGestures gestures = Utils.NewObject(this.m_tentacleGeturesObj, GameMgr.roleTrans, -1000f).GetComponent<TentacleBossGestures>();
+			TentacleBossGestures gestures = Utils.NewObject(this.m_tentacleGesturesObj, GameMgr.roleTrans, -1000f).GetComponent<TentacleBossGestures>();
 			gestures.SetGesturesInfo(data.id, sp);
 			this.m_gesturesList.Add(gestures);
 		}));
@@ -134,10 +134,10 @@ public class TentacleBoss : MonoBehaviour
 			this.m_gesturesList.Remove(tentacleBossGestures);
 		}
 		GameMgr.soundMgr.PlaySound(SoundType.strRemoveGestures);
-		if (!this.m_bIsMoveing && this.m_nTotalRemoveGesturesCount >= this.m_nMaxGesturesCount && this.m_actDieCallBack != null)
+		if (!this.m_bIsMoving && this.m_nTotalRemoveGesturesCount >= this.m_nMaxGesturesCount && this.m_actDieCallBack != null)
 		{
 			GameMgr.soundMgr.PlaySound(SoundType.strTentacleBossDie);
-			this.m_bIsMoveing = true;
+			this.m_bIsMoving = true;
 			GameMgr.effectMgr.CreateBossDieEffect(base.transform, delegate
 			{
 				this.m_actDieCallBack(true);
@@ -174,7 +174,7 @@ public class TentacleBoss : MonoBehaviour
 		this.m_nTotalCreateGesturesCount = Utils.GetRandom(0, 3);
 	}
 
-	public void PuaseBossMove()
+	public void PauseBossMove()
 	{
 		for (int i = 0; i < this.m_gesturesList.Count; i++)
 		{

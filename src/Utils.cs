@@ -169,12 +169,12 @@ public static class Utils
         return strName;
     }
 
-    public static Vector2 GetsizeDelta(bool isFitWidth = true) //isFitWidth 是否适配宽
+    public static Vector2 GetSizeDelta(bool isFitWidth = true) //isFitWidth 是否适配宽
     {
         // The design size is 1080x1920. Each side only grows to match a larger screen, and height
         // grows even when isFitWidth is false.
         float nwidth = 1080;
-        float nheigh = 1920;
+        float nheight = 1920;
 
         if (Screen.width > 1080 && isFitWidth)
         {
@@ -182,9 +182,9 @@ public static class Utils
         }
         if (Screen.height > 1920)
         {
-            nheigh = Screen.height;
+            nheight = Screen.height;
         }
 
-        return new Vector2(nwidth, nheigh);
+        return new Vector2(nwidth, nheight);
     }
 }

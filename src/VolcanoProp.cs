@@ -6,14 +6,14 @@ using LoGameFrame;
 /// </summary>
 public class VolcanoProp : PropBase
 {  
-    private int m_nWaring = 0;
+    private int m_nWarning = 0;
 
     private Vector3 m_nLaunchBulletStartPos;
     private Vector3 m_nLaunchBulletEndPos;
 
-    private void Waring()
+    private void Warning()
     {
-        m_anima.PlayAnima(m_nWaring, true, 10f, -1f, -1, null);
+        m_anima.PlayAnima(m_nWarning, true, 10f, -1f, -1, null);
         // This fires at once and then every earlywarningTime seconds. Pause and game over only
         // skip shots.
         InvokeRepeating("Attack", 0, m_data.earlywarningTime);
@@ -62,6 +62,6 @@ public class VolcanoProp : PropBase
             m_nLaunchBulletEndPos = new Vector3(-335f, fOffsetY);
         }
         ResetCollisionRect();
-        Waring();
+        Warning();
     }
 }

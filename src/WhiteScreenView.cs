@@ -59,7 +59,7 @@ public class WhiteScreenView : IViewUI
     /// 透明度渐出
     /// </summary>
     /// <param name="callBack"></param>
-    public void AplphaOut(Action callBack)
+    public void AlphaOut(Action callBack)
     {
         m_bg.color = new Vector4(1, 1, 1, 1);
 

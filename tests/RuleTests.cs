@@ -44,10 +44,10 @@ public class RuleTests
         game.WaitFor(() => GameMgr.gameMgr.m_nCurGameDuration == start + 7, 8f);
         Assert.Equal(new[] { start + 3, start + 6 }, fired);
 
-        GameMgr.gameMgr.PuaseTimeTaskByTaskName("probe");
+        GameMgr.gameMgr.PauseTimeTaskByTaskName("probe");
         game.WaitFor(() => GameMgr.gameMgr.m_nCurGameDuration == start + 12, 6f);
         Assert.Equal(2, fired.Count);
-        GameMgr.gameMgr.PuaseTimeTaskByTaskName("probe", false);
+        GameMgr.gameMgr.PauseTimeTaskByTaskName("probe", false);
         game.WaitFor(() => GameMgr.gameMgr.m_nCurGameDuration == start + 14, 3f);
         Assert.Equal(start + 14, fired[2]);
 
